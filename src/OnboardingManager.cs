@@ -1,0 +1,7 @@
+/// <summary>
+/// Empty singleton; nothing in it yet.
+/// </summary>
+public class OnboardingManager : Singleton<OnboardingManager>
+{
+
+}
