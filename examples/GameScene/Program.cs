@@ -1,0 +1,175 @@
+// The start of the game: Unity's part, played in a console. It loads the loading scene, then the
+// game scene, each built from the project's own components and wired as the editor would, runs
+// frames and plays actions typed one a line:
+//   click <object> [<Component>.<Method> [argument]]   presses the object's UI button bound to that method
+//   key <KeyCode>                                      holds a key down for a frame
+//   frames <n>                                         runs n frames
+//   quit                                               quits
+// After each it prints the texts on screen that changed; log lines print as they come.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public static class Program
+{
+    private const string GAME_SCENE = "GameScene";
+
+    private static readonly Dictionary<Component, string> shownTexts = new Dictionary<Component, string>();
+
+    public static void Main()
+    {
+        Run(Console.In);
+    }
+
+    public static void Run(TextReader input)
+    {
+        EngineHost.RegisterScene(GAME_SCENE, BuildGameScene);
+        EngineHost.LoadScene(BuildLoadingScene);
+        EngineHost.LoadScene(BuildGameScene);
+        RunFrames(1);
+        string line;
+        while (!EngineHost.QuitRequested && (line = input.ReadLine()) != null)
+        {
+            RunFrames(Act(line.Split(' ', StringSplitOptions.RemoveEmptyEntries)));
+        }
+        Application.Quit();
+    }
+
+    #region Scenes
+
+    public static void BuildLoadingScene()
+    {
+        Add("LoadingArrow", typeof(LoadingScreenArrowRotation));
+    }
+
+    public static void BuildGameScene()
+    {
+        Add("Planet", typeof(Rotate));
+        Add("Lamp", typeof(Light), typeof(light_flickering));
+    }
+
+    private static GameObject Add(string name, params Type[] components)
+    {
+        GameObject go = new GameObject(name);
+        foreach (Type type in components)
+        {
+            go.AddComponent(type);
+        }
+        return go;
+    }
+
+    #endregion
+
+    #region Actions
+
+    /// <summary>Plays one typed action and gives the number of frames to run after it.</summary>
+    private static int Act(string[] words)
+    {
+        switch (words.FirstOrDefault())
+        {
+            case "click" when words.Length >= 2:
+                Click(words[1], words.Length > 2 ? words[2] : null, words.Length > 3 ? string.Join(" ", words.Skip(3)) : null);
+                return 1;
+            case "key" when words.Length == 2 && Enum.TryParse(words[1], out KeyCode key):
+                EngineHost.PressKey(key);
+                return 1;
+            case "frames" when words.Length == 2 && int.TryParse(words[1], out int frames):
+                return frames;
+            case "quit":
+                Application.Quit();
+                return 0;
+            case null:
+                return 0;
+            default:
+                Console.WriteLine("Actions: click <object> [<Component>.<Method> [argument]] | key <KeyCode> | frames <n> | quit");
+                return 0;
+        }
+    }
+
+    /// <summary>
+    /// As a press of a UI button bound to the method: pointer down and up on the object's Button,
+    /// then the bound method and the button's other listeners, while the button is interactable.
+    /// </summary>
+    private static void Click(string path, string target, string argument)
+    {
+        GameObject go = EngineHost.Find(path);
+        if (go == null)
+        {
+            Console.WriteLine("No object " + path);
+            return;
+        }
+        Button button = go.GetComponent<Button>();
+        if (button != null && !(button.isActiveAndEnabled && button.interactable))
+        {
+            Console.WriteLine(path + " can't be clicked now");
+            return;
+        }
+        button?.OnPointerDown(new PointerEventData());
+        button?.OnPointerUp(new PointerEventData());
+        if (target != null)
+        {
+            string[] parts = target.Split('.');
+            Component component = go.GetComponents<Component>().FirstOrDefault(c => c.GetType().Name == parts[0]);
+            MethodInfo method = component?.GetType().GetMethods().FirstOrDefault(m => m.Name == parts.Last() && m.GetParameters().Length == (argument == null ? 0 : 1));
+            if (method == null)
+            {
+                Console.WriteLine("No method " + target + " on " + path);
+                return;
+            }
+            try
+            {
+                method.Invoke(component, argument == null ? null : new[] { Convert(argument, method.GetParameters()[0].ParameterType) });
+            }
+            catch (TargetInvocationException e)
+            {
+                Debug.LogError(e.InnerException);
+            }
+        }
+        button?.OnPointerClick(new PointerEventData());
+    }
+
+    private static object Convert(string text, Type type)
+    {
+        return type.IsEnum ? Enum.Parse(type, text) : System.Convert.ChangeType(text, type, System.Globalization.CultureInfo.InvariantCulture);
+    }
+
+    #endregion
+
+    #region Frames
+
+    /// <summary>Runs frames at the engine's pace and prints the texts on screen that changed.</summary>
+    private static void RunFrames(int count)
+    {
+        for (int i = 0; i < count && !EngineHost.QuitRequested; i++)
+        {
+            EngineHost.RunFrame();
+            Thread.Sleep(TimeSpan.FromSeconds(Time.FrameStep));
+        }
+        foreach (GameObject go in EngineHost.Objects.Where(o => o.activeInHierarchy).ToList())
+        {
+            foreach (Component text in go.GetComponents<Component>().Where(c => (c is TMP_Text || c is Text) && ((Behaviour)c).enabled))
+            {
+                string shown = text is TMP_Text tmp ? tmp.text : ((Text)text).text;
+                if (!shownTexts.TryGetValue(text, out string before) || before != shown)
+                {
+                    shownTexts[text] = shown;
+                    Console.WriteLine("  [" + PathOf(go) + "] " + shown.Replace("\n", " | "));
+                }
+            }
+        }
+    }
+
+    private static string PathOf(GameObject go)
+    {
+        return go.transform.parent == null ? go.name : PathOf(go.transform.parent.gameObject) + "/" + go.name;
+    }
+
+    #endregion
+}

@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Plays the game as the start does: each test is a new run in a new data folder, with scenes built
+/// by the host and frames run by it. The log lines of the run are kept.
+/// </summary>
+internal static class Play
+{
+    public static readonly List<string> Log = new List<string>();
+
+    static Play()
+    {
+        Application.logMessageReceived += (text, stack, type) =>
+            Log.Add((type == LogType.Error ? "Error: " : type == LogType.Warning ? "Warning: " : "") + text);
+    }
+
+    /// <summary>Ends the running game and starts a new run, in the given data folder or a new one.</summary>
+    public static string NewRun(string dataDir = null)
+    {
+        EngineHost.Reset();
+        dataDir ??= Directory.CreateTempSubdirectory("game-test-").FullName;
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
+        Log.Clear();
+        return dataDir;
+    }
+
+    public static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            EngineHost.RunFrame();
+        }
+    }
+
+    /// <summary>Builds a scene of one object with these components and gives the last of them.</summary>
+    public static T Object<T>(string name, params Type[] others) where T : Component
+    {
+        GameObject go = null;
+        EngineHost.LoadScene(() =>
+        {
+            go = new GameObject(name);
+            foreach (Type type in others)
+            {
+                go.AddComponent(type);
+            }
+            go.AddComponent<T>();
+        });
+        return go.GetComponent<T>();
+    }
+
+    /// <summary>Sets a value as the inspector does, private serialized fields included.</summary>
+    public static void Inspector(object target, string field, object value)
+    {
+        FieldOf(target.GetType(), field).SetValue(target, value);
+    }
+
+    public static T Inspected<T>(object target, string field)
+    {
+        return (T)FieldOf(target.GetType(), field).GetValue(target);
+    }
+
+    private static FieldInfo FieldOf(Type type, string field)
+    {
+        for (Type t = type; t != null; t = t.BaseType)
+        {
+            FieldInfo info = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (info != null)
+            {
+                return info;
+            }
+        }
+        throw new MissingFieldException(type.Name, field);
+    }
+}
