@@ -19,8 +19,6 @@ using UnityEngine.UI;
 
 public static class Program
 {
-    private const string GAME_SCENE = "GameScene";
-
     private static readonly Dictionary<Component, string> shownTexts = new Dictionary<Component, string>();
 
     public static void Main()
@@ -30,9 +28,7 @@ public static class Program
 
     public static void Run(TextReader input)
     {
-        EngineHost.RegisterScene(GAME_SCENE, BuildGameScene);
-        EngineHost.LoadScene(BuildLoadingScene);
-        EngineHost.LoadScene(BuildGameScene);
+        Start();
         RunFrames(1);
         string line;
         while (!EngineHost.QuitRequested && (line = input.ReadLine()) != null)
@@ -44,13 +40,35 @@ public static class Program
 
     #region Scenes
 
+    /// <summary>
+    /// The loading scene runs until the remote values are in, as the game's first scene does; then
+    /// the game scene loads.
+    /// </summary>
+    public static void Start()
+    {
+        EngineHost.RegisterScene(Names.Scenes.GAME_SCENE, BuildGameScene);
+        EngineHost.LoadScene(BuildLoadingScene);
+        while (!RV.RVPlugin.Instance.IsInitialized)
+        {
+            EngineHost.RunFrame();
+        }
+        EngineHost.LoadScene(BuildGameScene);
+    }
+
     public static void BuildLoadingScene()
     {
+        Add("RVPlugin", typeof(RV.RVPlugin));
         Add("LoadingArrow", typeof(LoadingScreenArrowRotation));
     }
 
     public static void BuildGameScene()
     {
+        Add("EconomyExperiments", typeof(EconomyExperiments));
+        Add("NotificationExperiment", typeof(NotificationExperiment));
+        Add("OnboardingManager", typeof(OnboardingManager));
+        Add("ExperimentManager", typeof(FenleZa.ExperimentManager));
+        Add("RenderTexturesPool", typeof(RenderTexturesPool));
+        Add("TopBar", typeof(PaddingOnIphoneX));
         Add("Planet", typeof(Rotate));
         Add("Lamp", typeof(Light), typeof(light_flickering));
     }

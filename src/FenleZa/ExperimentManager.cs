@@ -1,6 +1,5 @@
 using System.Security.Cryptography;
 using RV;
-using RV.Save.Enums;
 using UnityEngine;
 
 namespace FenleZa {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -21,13 +22,39 @@ internal static class Play
             Log.Add((type == LogType.Error ? "Error: " : type == LogType.Warning ? "Warning: " : "") + text);
     }
 
-    /// <summary>Ends the running game and starts a new run, in the given data folder or a new one.</summary>
-    public static string NewRun(string dataDir = null)
+    /// <summary>
+    /// Ends the running game and starts a new run, in the given data folder or a new one, with the
+    /// given remote config file's content or none. As in a new process, the session's caches are empty.
+    /// </summary>
+    public static string NewRun(string dataDir = null, string remoteConfig = null)
     {
         EngineHost.Reset();
+        foreach (Type type in new[] { typeof(DeviceData), typeof(StoredData) })
+        {
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => !f.IsLiteral))
+            {
+                field.SetValue(null, null);
+            }
+        }
         dataDir ??= Directory.CreateTempSubdirectory("game-test-").FullName;
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", dataDir);
+        string remoteFile = null;
+        if (remoteConfig != null)
+        {
+            remoteFile = Path.Combine(dataDir, "remote-config.json");
+            File.WriteAllText(remoteFile, remoteConfig);
+        }
+        Environment.SetEnvironmentVariable("GAME_REMOTE_CONFIG", remoteFile);
         Log.Clear();
+        return dataDir;
+    }
+
+    /// <summary>A new run started as the program starts: loading scene, then the game scene.</summary>
+    public static string Start(string dataDir = null, string remoteConfig = null)
+    {
+        dataDir = NewRun(dataDir, remoteConfig);
+        Program.Start();
+        Frames(1);
         return dataDir;
     }
 

@@ -14,7 +14,8 @@ public class SceneObjectsTests
 
         Program.Run(new StringReader("frames 60\nquit\n"));
 
-        Assert.Equal(61, Time.frameCount);
+        // The planet turns a degree a second: one frame after the start, then the 60 typed.
+        Assert.Equal(360f - 61 * Time.FrameStep, EngineHost.Find("Planet").transform.eulerAngles.z, 3);
         Assert.True(EngineHost.QuitRequested);
     }
 
