@@ -63,6 +63,7 @@ public static class Program
 
     public static void BuildGameScene()
     {
+        Add("CA", typeof(CA.CA));
         Add("EconomyExperiments", typeof(EconomyExperiments));
         Add("NotificationExperiment", typeof(NotificationExperiment));
         Add("OnboardingManager", typeof(OnboardingManager));

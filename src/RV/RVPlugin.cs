@@ -1,10 +1,11 @@
 using RemoteConfig;
+using SelbeDor;
 using System.Threading.Tasks;
 
 namespace RV {
     /// <summary>
     /// Fetches the remote values when the game starts. It is initialized once the fetch has ended,
-    /// with remote values or without them.
+    /// with remote values or without them, and reports how the fetch went.
     /// </summary>
     public class RVPlugin : Singleton<RVPlugin> {
 
@@ -29,6 +30,11 @@ namespace RV {
             fetchTime.Stop();
             IsAnyRemoteConfigAvailable = fetch.IsCompletedSuccessfully;
             IsInitialized = true;
+            if (IsAnyRemoteConfigAvailable) {
+                RVAnalytics.OnAppStarted.Success.LogEvent((int)fetchTime.ElapsedMilliseconds);
+            } else {
+                RVAnalytics.OnAppStarted.FailedOnFetch.LogEvent(fetch.Exception.GetBaseException().Message);
+            }
         }
     }
 }

@@ -12,21 +12,8 @@ namespace UnityEngine
         IPhonePlayer
     }
 
-    public enum LogType
-    {
-        Error,
-        Assert,
-        Warning,
-        Log,
-        Exception
-    }
-
     public static class Application
     {
-        public delegate void LogCallback(string condition, string stackTrace, LogType type);
-
-        public static event LogCallback logMessageReceived;
-
         public static RuntimePlatform platform => RuntimePlatform.LinuxEditor;
 
         public static bool isEditor => true;
@@ -56,12 +43,9 @@ namespace UnityEngine
             Console.WriteLine("OpenURL: " + url);
         }
 
-        internal static void Log(object message, LogType type)
+        internal static void Log(string mark, object message)
         {
-            string text = message?.ToString() ?? "Null";
-            string mark = type == LogType.Warning ? "Warning: " : type == LogType.Error ? "Error: " : "";
-            Console.WriteLine(mark + text);
-            logMessageReceived?.Invoke(text, "", type);
+            Console.WriteLine(mark + (message?.ToString() ?? "Null"));
         }
     }
 
@@ -69,17 +53,17 @@ namespace UnityEngine
     {
         public static void Log(object message)
         {
-            Application.Log(message, LogType.Log);
+            Application.Log("", message);
         }
 
         public static void LogWarning(object message)
         {
-            Application.Log(message, LogType.Warning);
+            Application.Log("Warning: ", message);
         }
 
         public static void LogError(object message)
         {
-            Application.Log(message, LogType.Error);
+            Application.Log("Error: ", message);
         }
     }
 

@@ -14,13 +14,10 @@ using Xunit;
 /// </summary>
 internal static class Play
 {
-    public static readonly List<string> Log = new List<string>();
+    private static StringWriter output = new StringWriter();
 
-    static Play()
-    {
-        Application.logMessageReceived += (text, stack, type) =>
-            Log.Add((type == LogType.Error ? "Error: " : type == LogType.Warning ? "Warning: " : "") + text);
-    }
+    /// <summary>The lines the run printed: log lines, and what the stand-ins print.</summary>
+    public static IEnumerable<string> Log => output.ToString().Split(Environment.NewLine);
 
     /// <summary>
     /// Ends the running game and starts a new run, in the given data folder or a new one, with the
@@ -45,7 +42,7 @@ internal static class Play
             File.WriteAllText(remoteFile, remoteConfig);
         }
         Environment.SetEnvironmentVariable("GAME_REMOTE_CONFIG", remoteFile);
-        Log.Clear();
+        Console.SetOut(output = new StringWriter());
         return dataDir;
     }
 
