@@ -1,10 +1,9 @@
-using System;
 using SimpleJSON;
 using UnityEngine;
 
 /// <summary>
-/// The player's data, kept as one JSON object in PlayerPrefs. Each record is loaded once, under its
-/// key, and saved with the rest whenever it changes.
+/// The player's data, kept as one JSON object in PlayerPrefs: a record under each key. A record is
+/// read once and saved with the rest whenever it changes.
 /// </summary>
 public static class StoredData
 {
@@ -14,36 +13,43 @@ public static class StoredData
     private static JSONNode playerData;
     private static PlayerDataFacade cloudData;
 
+    /// <summary>
+    /// The saved player data, read at the first use.
+    /// </summary>
+    public static JSONNode PlayerData
+    {
+        get
+        {
+            if (playerData == null)
+            {
+                playerData = JSON.Parse(PlayerPrefs.GetString(PLAYER_DATA_KEY, "{}"));
+            }
+            return playerData;
+        }
+    }
+
     public static PlayerDataFacade CloudData
     {
         get
         {
             if (cloudData == null)
             {
-                cloudData = Load(CLOUD_DATA_KEY, (node, key) => new PlayerDataFacade(node, key));
+                cloudData = Keep(CLOUD_DATA_KEY, new PlayerDataFacade(PlayerData, CLOUD_DATA_KEY));
             }
             return cloudData;
         }
     }
 
     /// <summary>
-    /// Reads the record saved under key with the given constructor; every change of the record
-    /// saves it again.
+    /// Saves the record under key whenever it changes.
     /// </summary>
-    public static T Load<T>(string key, Func<JSONNode, string, T> read) where T : PlayerDataSerializable
+    public static T Keep<T>(string key, T record) where T : PlayerDataSerializable
     {
-        if (playerData == null)
+        record.DataChanged += changedKey =>
         {
-            playerData = JSON.Parse(PlayerPrefs.GetString(PLAYER_DATA_KEY, "{}"));
-        }
-        T record = read(playerData, key);
-        record.DataChanged += changedKey => Save(key, record);
+            PlayerData[key] = record.ToJSON();
+            PlayerPrefs.SetString(PLAYER_DATA_KEY, PlayerData.ToString());
+        };
         return record;
-    }
-
-    private static void Save(string key, PlayerDataSerializable record)
-    {
-        playerData[key] = record.ToJSON();
-        PlayerPrefs.SetString(PLAYER_DATA_KEY, playerData.ToString());
     }
 }

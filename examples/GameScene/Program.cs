@@ -66,10 +66,13 @@ public static class Program
         Add("CA", typeof(CA.CA));
         Add("EconomyExperiments", typeof(EconomyExperiments));
         Add("NotificationExperiment", typeof(NotificationExperiment));
+        Add("IdleCoreManager", typeof(IdleCoreManager));
         Add("OnboardingManager", typeof(OnboardingManager));
         Add("ExperimentManager", typeof(FenleZa.ExperimentManager));
         Add("RenderTexturesPool", typeof(RenderTexturesPool));
         Add("TopBar", typeof(PaddingOnIphoneX));
+        Add("GoToWorldButton", typeof(GoToWorldButtonController));
+        Add("PrefsResetButton", typeof(PrefsResetButtonController));
         Add("Planet", typeof(Rotate));
         Add("Lamp", typeof(Light), typeof(light_flickering));
     }
@@ -176,7 +179,7 @@ public static class Program
             foreach (Component text in go.GetComponents<Component>().Where(c => (c is TMP_Text || c is Text) && ((Behaviour)c).enabled))
             {
                 string shown = text is TMP_Text tmp ? tmp.text : ((Text)text).text;
-                if (!shownTexts.TryGetValue(text, out string before) || before != shown)
+                if ((shownTexts.TryGetValue(text, out string before) ? before : "") != shown)
                 {
                     shownTexts[text] = shown;
                     Console.WriteLine("  [" + PathOf(go) + "] " + shown.Replace("\n", " | "));

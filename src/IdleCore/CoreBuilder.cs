@@ -1,4 +1,3 @@
-using Api.Prod;
 
 /// <summary>
 /// Builds all the core instances and wrap them together in the Core object that will be accessed by the unity parts

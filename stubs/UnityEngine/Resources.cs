@@ -1,8 +1,9 @@
 // Stand-in for UnityEngine.Resources and ScriptableObject: an asset is the JSON file
-// Resources/<name>.json beside the program, read into a new object field by field. Sprites and
-// other art are not in the files and stay null.
+// Resources/<name>.json beside the program, read into a new object field by field at its first
+// load; later loads give the same object. Sprites and other art are not in the files and stay null.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
@@ -22,8 +23,14 @@ namespace UnityEngine
 
     public static class Resources
     {
+        private static readonly Dictionary<(string, Type), Object> loaded = new Dictionary<(string, Type), Object>();
+
         public static T Load<T>(string path) where T : Object
         {
+            if (loaded.TryGetValue((path, typeof(T)), out Object cached))
+            {
+                return (T)cached;
+            }
             string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json");
             if (!File.Exists(file))
             {
@@ -35,6 +42,7 @@ namespace UnityEngine
             {
                 Fill(asset, document.RootElement);
             }
+            loaded[(path, typeof(T))] = asset;
             return asset;
         }
 

@@ -1,0 +1,10 @@
+using System;
+
+// ReSharper disable once CheckNamespace
+namespace IdleCore
+{
+    public interface IncomeCalculatorTimeInvoker
+    {
+        void CalculationChooser(DateTime utcNow);
+    }
+}

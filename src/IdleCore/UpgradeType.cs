@@ -1,0 +1,9 @@
+// ReSharper disable once CheckNamespace
+namespace IdleCore
+{
+    [System.Serializable]
+    public enum UpgradeType
+    {
+        BuildingIncome
+    }
+}
