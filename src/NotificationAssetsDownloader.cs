@@ -55,8 +55,8 @@ public class NotificationAssetsDownloader : MonoBehaviour {
 	/// </summary>
 	public void DisableAllNotifications() {
 
-    	string bigPictureLocalPath = Path.Combine(Application.persistentDataPath, BACKGROUND_FILENAME);
-		string backgroundPictureLocalPath = Path.Combine(Application.persistentDataPath, BIGPICTURE_FILENAME);
+    	string bigPictureLocalPath = Path.Combine(Application.persistentDataPath, BIGPICTURE_FILENAME);
+		string backgroundPictureLocalPath = Path.Combine(Application.persistentDataPath, BACKGROUND_FILENAME);
 
 		DeviceData.NotificationJsonString = string.Empty;
 		DeviceData.NotifFolderToDownload = string.Empty;
@@ -83,8 +83,8 @@ public class NotificationAssetsDownloader : MonoBehaviour {
 		// picture file still exists.
 		var json = DeviceData.NotificationJsonString;
 
-    	string bigPictureLocalPath = Path.Combine(Application.persistentDataPath, BACKGROUND_FILENAME);
-		string backgroundPictureLocalPath = Path.Combine(Application.persistentDataPath, BIGPICTURE_FILENAME);
+    	string bigPictureLocalPath = Path.Combine(Application.persistentDataPath, BIGPICTURE_FILENAME);
+		string backgroundPictureLocalPath = Path.Combine(Application.persistentDataPath, BACKGROUND_FILENAME);
 
 		// lastly downloaded notification != current notification from server
 		if (!DeviceData.NotifLastDownloadedFolder.Equals(folderName) 

@@ -71,6 +71,17 @@ public static class Program
         Add("ExperimentManager", typeof(FenleZa.ExperimentManager));
         Add("RenderTexturesPool", typeof(RenderTexturesPool));
         Add("TopBar", typeof(PaddingOnIphoneX));
+        Add("NotificationAssets", typeof(NotificationAssetsDownloader), typeof(NotificationData));
+        EngineHost.SetSerialized(EngineHost.Find("NotificationAssets").GetComponent<NotificationAssetsDownloader>(), "gameS3Prefix", "idle");
+        Add("LocalNotificationController", typeof(LocalNotificationController));
+        Add("LocalNotificationAdapter", typeof(LocalNotificationAdapter));
+        Add("TestLanguageSelect", typeof(TestLanguageSelect));
+        Add("NativeShareAdapter", typeof(NativeShareAdapter));
+        GameObject title = Add("LocalizedTitle", typeof(OnLocalizeFontSizeModifier), typeof(OnLocalizeDisposer));
+        LocalizeFontSizeModifier german = new LocalizeFontSizeModifier { fontSize = 30 };
+        EngineHost.SetSerialized(german, "countryCode", LocalizationHelper.LanguageCode.de);
+        EngineHost.SetSerialized(title.GetComponent<OnLocalizeFontSizeModifier>(), "modifiers", new List<LocalizeFontSizeModifier> { german });
+        EngineHost.SetSerialized(title.GetComponent<OnLocalizeDisposer>(), "modifiers", new List<OnLocalizeModifierBase> { title.GetComponent<OnLocalizeFontSizeModifier>() });
         Add("GoToWorldButton", typeof(GoToWorldButtonController));
         Add("PrefsResetButton", typeof(PrefsResetButtonController));
         Add("Planet", typeof(Rotate));

@@ -503,6 +503,12 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Sets a serialized field as the inspector does, private ones too.</summary>
+        public static void SetSerialized(object target, string fieldName, object value)
+        {
+            SerializedFields(target.GetType()).First(f => f.Name == fieldName).SetValue(target, value);
+        }
+
         /// <summary>
         /// As Unity's serializer leaves them: serialized strings, lists, arrays and serializable
         /// classes are never null.

@@ -26,7 +26,7 @@ public class DeviceTests
     {
         Play.Start();
         GameObject topBar = EngineHost.Find("TopBar");
-        Play.Inspector(topBar.GetComponent<PaddingOnIphoneX>(), "top", 50);
+        EngineHost.SetSerialized(topBar.GetComponent<PaddingOnIphoneX>(), "top", 50);
         Play.Frames(5);
 
         Assert.Equal("_World3", Names.DBSuffix.GetWorldDBSuffix(3));

@@ -26,6 +26,7 @@ internal static class Play
     public static string NewRun(string dataDir = null, string remoteConfig = null)
     {
         EngineHost.Reset();
+        I2.Loc.LocalizationManager.CurrentLanguageCode = null;
         foreach (Type type in new[] { typeof(DeviceData), typeof(StoredData) })
         {
             foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => !f.IsLiteral))
@@ -63,6 +64,17 @@ internal static class Play
         }
     }
 
+    /// <summary>Runs frames at the engine's pace until the condition holds, for five seconds at most.</summary>
+    public static void FramesUntil(Func<bool> condition)
+    {
+        for (int i = 0; i < 300 && !condition(); i++)
+        {
+            EngineHost.RunFrame();
+            System.Threading.Thread.Sleep(TimeSpan.FromSeconds(Time.FrameStep));
+        }
+        Assert.True(condition());
+    }
+
     /// <summary>Builds a scene of one object with these components and gives the last of them.</summary>
     public static T Object<T>(string name, params Type[] others) where T : Component
     {
@@ -77,12 +89,6 @@ internal static class Play
             go.AddComponent<T>();
         });
         return go.GetComponent<T>();
-    }
-
-    /// <summary>Sets a value as the inspector does, private serialized fields included.</summary>
-    public static void Inspector(object target, string field, object value)
-    {
-        FieldOf(target.GetType(), field).SetValue(target, value);
     }
 
     public static T Inspected<T>(object target, string field)

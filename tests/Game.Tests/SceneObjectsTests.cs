@@ -36,9 +36,9 @@ public class SceneObjectsTests
             lampObject.AddComponent<Light>();
             lamp = lampObject.AddComponent<light_flickering>();
         });
-        Play.Inspector(planet, "speed", 60f);
-        Play.Inspector(arrow, "speed", 30f);
-        Play.Inspector(lamp, "duration", 4f);
+        EngineHost.SetSerialized(planet, "speed", 60f);
+        EngineHost.SetSerialized(arrow, "speed", 30f);
+        EngineHost.SetSerialized(lamp, "duration", 4f);
 
         Play.Frames(30);
 
@@ -88,10 +88,24 @@ public class SceneObjectsTests
     }
 
     [Fact]
+    public void LocalizingAppliesEachModifierForTheLanguageAndNothingWithoutModifiers()
+    {
+        Play.Start();
+        TMPro.TextMeshProUGUI title = EngineHost.Find("LocalizedTitle/text").GetComponent<TMPro.TextMeshProUGUI>();
+
+        I2.Loc.LocalizationManager.CurrentLanguageCode = "de";
+        Assert.Equal(30f, title.fontSize);
+        I2.Loc.LocalizationManager.CurrentLanguageCode = "pl";
+        Assert.Equal(36f, title.fontSize);
+
+        Play.Object<OnLocalizeDisposer>("Unmodified").OnLocalize();
+    }
+
+    [Fact]
     public void CountryCodeAndDebugWorldIdAreNormalised()
     {
         LocalizeFontSizeModifier modifier = new LocalizeFontSizeModifier();
-        Play.Inspector(modifier, "countryCode", LocalizationHelper.LanguageCode.en_US);
+        EngineHost.SetSerialized(modifier, "countryCode", LocalizationHelper.LanguageCode.en_US);
         Assert.Equal("en-US", modifier.CountryCode);
 
         DebugDisplayWordInGame.ChangeWorldID(9);
