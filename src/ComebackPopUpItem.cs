@@ -1,6 +1,6 @@
 using SelbeDor.Offers;
 
-using DBs;
+using static DBs;
 
 
 using TMPro;

@@ -1,11 +1,18 @@
 using UnityEngine;
 
 /// <summary>
-/// The game's data assets, loaded from Resources.
+/// The game's data assets, loaded from Resources; per-world assets carry the world's suffix.
 /// </summary>
 public static class DBs
 {
     public static CommonSettingsDB CommonSettings => Resources.Load<CommonSettingsDB>("CommonSettings");
 
     public static CommonWorldSettingsDB CommonWorldSettings => Resources.Load<CommonWorldSettingsDB>("CommonWorldSettings");
+
+    public static UIVisuals UIVisuals => Resources.Load<UIVisuals>("UIVisuals");
+
+    public static BuildingsVisualInfoDB BuildingsVisualInfoDB(int worldID)
+    {
+        return Resources.Load<BuildingsVisualInfoDB>("BuildingsVisualInfo" + Names.DBSuffix.GetWorldDBSuffix(worldID));
+    }
 }

@@ -1,4 +1,4 @@
-using DBs;
+using static DBs;
 using Sirenix.OdinInspector;
 using TMPro;
 using UnityEngine;

@@ -1,4 +1,4 @@
-using DBs;
+using static DBs;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;

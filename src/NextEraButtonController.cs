@@ -1,4 +1,4 @@
-using DBs;
+using static DBs;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

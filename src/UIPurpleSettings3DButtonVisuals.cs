@@ -1,4 +1,4 @@
-using DBs;
+using static DBs;
 using UnityEngine;
 
 public class UIPurpleSettings3DButtonVisuals : UI3DButtonVisuals

@@ -1,5 +1,3 @@
-using StoredData;
-using StoredData.CloudData;
 using Sirenix.OdinInspector;
 using UnityEngine;
 

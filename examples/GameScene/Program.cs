@@ -63,6 +63,7 @@ public static class Program
 
     public static void BuildGameScene()
     {
+        Add("MaterialsFactory", typeof(MaterialsFactory));
         Add("CA", typeof(CA.CA));
         Add("EconomyExperiments", typeof(EconomyExperiments));
         Add("NotificationExperiment", typeof(NotificationExperiment));
@@ -82,6 +83,29 @@ public static class Program
         EngineHost.SetSerialized(german, "countryCode", LocalizationHelper.LanguageCode.de);
         EngineHost.SetSerialized(title.GetComponent<OnLocalizeFontSizeModifier>(), "modifiers", new List<LocalizeFontSizeModifier> { german });
         EngineHost.SetSerialized(title.GetComponent<OnLocalizeDisposer>(), "modifiers", new List<OnLocalizeModifierBase> { title.GetComponent<OnLocalizeFontSizeModifier>() });
+        Add("PopupManager", typeof(PopupManager));
+        Add("AdAdapter", typeof(JalvoVio.AdAdapter));
+        Add("HUD", typeof(HUDVisualManager));
+        Add("BackButton", typeof(Button), typeof(GameSceneQuitPopupInvoker));
+        Add("QuitPopup", typeof(UIQuitPopupVisualManager), typeof(UIQuitPopupManager));
+        Add("RateUsPopup", typeof(UIRateUsPopupVisualManager), typeof(UIRateUsPopupManager));
+        Add("WithdrawConsentPopup", typeof(UIWithdrawConsentPopupVisualManager), typeof(UIWithdrawConsentPopupManager));
+        Add("ResetPopup", typeof(UIResetPopupVisualManager));
+        GameObject comeback = Add("ComebackPopUp", typeof(ComebackPopUpItem));
+        Add("resultButton", typeof(Button)).transform.SetParent(comeback.transform);
+        EngineHost.SetSerialized(comeback.GetComponent<ComebackPopUpItem>(), "resultButton", comeback.transform.Find("resultButton").gameObject);
+        comeback.SetActive(false);
+        Add("SettingsPopUp", typeof(SettingsPopUpItem)).SetActive(false);
+        Add("GameStoryPopUp", typeof(GameStoryPopUpItem)).SetActive(false);
+        Add("InAppResultPopUp", typeof(InAppResultPopUpItem)).SetActive(false);
+        Add("NextEraButton", typeof(NextEraButtonController));
+        Add("ResetWorldButton", typeof(ResetWorldButtonController));
+        Add("IncomeAnimation", typeof(IncomeAnimationController));
+        Add("EngineersHeader", typeof(UIEngineersScreenHeaderVisualManager));
+        Add("WithdrawConsentButton", typeof(SettingsWithdrawConsentButtonController));
+        EngineHost.SetSerialized(Add("LanguageSelect", typeof(UILanguageSelect)).GetComponent<UILanguageSelect>(), "languageButtonPrefab",
+            EngineHost.Prefab("LanguageButton", typeof(UISetLanguage)));
+        Add("GameSceneInitializer", typeof(GameSceneInitializer));
         Add("GoToWorldButton", typeof(GoToWorldButtonController));
         Add("PrefsResetButton", typeof(PrefsResetButtonController));
         Add("Planet", typeof(Rotate));

@@ -544,8 +544,9 @@ namespace UnityEngine
 
         /// <summary>
         /// Gives each unset reference of the component what a scene would hold: a GameObject field a
-        /// new child; a component field the component of a root object of the scene when there is one
-        /// (in scenes only), else a new child with that component; a material field a new material.
+        /// new child; a field of one of the game's components the component of a root object of the
+        /// scene when there is one (in scenes only), else, as for the engine's components, a new
+        /// child with that component; a material field a new material.
         /// </summary>
         private static void Wire(Component component, bool inScene)
         {
@@ -566,7 +567,7 @@ namespace UnityEngine
                 }
                 else if (typeof(Component).IsAssignableFrom(type))
                 {
-                    Component found = inScene && !typeof(Transform).IsAssignableFrom(type)
+                    Component found = inScene && type.Assembly != engineAssembly
                         ? objects.Where(o => o.transform.parent == null).Select(o => o.components.FirstOrDefault(type.IsInstanceOfType)).FirstOrDefault(c => c != null)
                         : null;
                     if (found == null && !type.IsAbstract)

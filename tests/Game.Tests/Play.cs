@@ -75,6 +75,17 @@ internal static class Play
         Assert.True(condition());
     }
 
+    /// <summary>The component of the scene object at the path, such as "QuitPopup/holder".</summary>
+    public static T Get<T>(string path)
+    {
+        return EngineHost.Find(path).GetComponent<T>();
+    }
+
+    public static string Text(string path)
+    {
+        return Get<TMPro.TMP_Text>(path).text;
+    }
+
     /// <summary>Builds a scene of one object with these components and gives the last of them.</summary>
     public static T Object<T>(string name, params Type[] others) where T : Component
     {

@@ -1,0 +1,59 @@
+using System;
+using IdleCore;
+using UnityEngine;
+
+/// <summary>
+/// The game scene's start: makes the calls its screens and managers expect once, for the current
+/// world, then opens the comeback popup after a time away.
+/// </summary>
+public class GameSceneInitializer : MonoBehaviour
+{
+    /// <summary> The shortest time away, in seconds, that the comeback popup is shown for </summary>
+    private const double COMEBACK_MIN_SECONDS_AWAY = 60;
+
+    [SerializeField] private UIQuitPopupManager quitPopup;
+    [SerializeField] private UIRateUsPopupManager rateUsPopup;
+    [SerializeField] private UIWithdrawConsentPopupManager withdrawConsentPopup;
+    [SerializeField] private UIResetPopupVisualManager resetPopup;
+    [SerializeField] private ComebackPopUpItem comebackPopUp;
+    [SerializeField] private SettingsPopUpItem settingsPopUp;
+    [SerializeField] private InAppResultPopUpItem inAppResultPopUp;
+    [SerializeField] private ResetWorldButtonController resetWorldButton;
+    [SerializeField] private SettingsWithdrawConsentButtonController withdrawConsentButton;
+    [SerializeField] private NextEraButtonController nextEraButton;
+    [SerializeField] private IncomeAnimationController incomeAnimation;
+    [SerializeField] private UILanguageSelect languageSelect;
+
+    private void Start()
+    {
+        UIVisualInfo info = DBs.UIVisuals.UIVisualInfos[CachedPlayerData.WorldID];
+
+        quitPopup.Init();
+        rateUsPopup.Init();
+        withdrawConsentPopup.Init();
+        resetPopup.Init();
+        settingsPopUp.Init(info);
+        inAppResultPopUp.Refresh(info);
+        resetWorldButton.RefreshVisual(info);
+        withdrawConsentButton.RefreshVisual(info, MaterialsFactory.Instance.GetGlobalMaterial(GlobalMaterialType.OrangeButton));
+        nextEraButton.Init();
+        incomeAnimation.Init();
+        languageSelect.Init();
+
+        TryShowComeback(info);
+    }
+
+    private void TryShowComeback(UIVisualInfo info)
+    {
+        UIReader reader = IdleCoreManager.Instance.UIReader;
+        TimeSpan away = reader.GetOfflineTime();
+        if (PopupManager.Instance.IsAnyPopUpActive || away.TotalSeconds < COMEBACK_MIN_SECONDS_AWAY)
+        {
+            return;
+        }
+        PopupManager.Instance.IsAnyPopUpActive = true;
+        comebackPopUp.gameObject.SetActive(true);
+        Cash income = reader.GetOfflineIncome();
+        comebackPopUp.Refresh(income.ValueAsString().fullName, (int)away.TotalHours + "H " + away.Minutes + "M", income.Value, info);
+    }
+}

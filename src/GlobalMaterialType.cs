@@ -1,0 +1,15 @@
+/// <summary>
+/// The materials the UI shares, one each, from MaterialsFactory.
+/// </summary>
+public enum GlobalMaterialType
+{
+    Panel,
+    TextBackground,
+    StoryNotePopupBg,
+    Logo,
+    SettingsFlagBg,
+    BlueSettingsButton,
+    OrangeButton,
+    OrangeButtonClicked,
+    GreyButton
+}
