@@ -15,9 +15,11 @@ public class CoreEventsUnityImpl : CoreEvents
 
     public void PremiumCashChanged()
     {
+        ShopVisualManager.OnPremiumCashAmountChanged();
     }
 
     public void PocketBoosterBought()
     {
+        ShopPremiumVisualItem.OnPocketBoosterBought();
     }
 }

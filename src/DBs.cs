@@ -11,6 +11,13 @@ public static class DBs
 
     public static UIVisuals UIVisuals => Resources.Load<UIVisuals>("UIVisuals");
 
+    public static InAppDB InAppDB => Resources.Load<InAppDB>("InAppDB");
+
+    public static ShopVisualInfoDB ShopVisualInfoDB(int worldID)
+    {
+        return Resources.Load<ShopVisualInfoDB>("ShopVisualInfo" + Names.DBSuffix.GetWorldDBSuffix(worldID));
+    }
+
     public static BuildingsVisualInfoDB BuildingsVisualInfoDB(int worldID)
     {
         return Resources.Load<BuildingsVisualInfoDB>("BuildingsVisualInfo" + Names.DBSuffix.GetWorldDBSuffix(worldID));

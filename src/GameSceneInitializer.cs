@@ -23,6 +23,7 @@ public class GameSceneInitializer : MonoBehaviour
     [SerializeField] private NextEraButtonController nextEraButton;
     [SerializeField] private IncomeAnimationController incomeAnimation;
     [SerializeField] private UILanguageSelect languageSelect;
+    [SerializeField] private ShopVisualManager shop;
 
     private void Start()
     {
@@ -39,6 +40,7 @@ public class GameSceneInitializer : MonoBehaviour
         nextEraButton.Init();
         incomeAnimation.Init();
         languageSelect.Init();
+        shop.Refresh(info);
 
         TryShowComeback(info);
     }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using PropertyDrawers;
 
 public class InAppItemController : MonoBehaviour{
     [SerializeField] private InAppProduct product;

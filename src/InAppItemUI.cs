@@ -44,6 +44,8 @@ public class InAppItemUI : MonoBehaviour {
     }
 
     void Refresh() {
+        priceText.text = "$" + DBs.InAppDB.GetInAppInfo(product).GetPriceAsStringWith99();
+        coinsAmountText.text = "+" + RV.RV.PremiumCashAmountToAdd(product);
     }
 
     #endregion

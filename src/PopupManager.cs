@@ -7,6 +7,7 @@ using UnityEngine;
 public class PopupManager : Singleton<PopupManager>
 {
     [SerializeField] private UIQuitPopupManager quitPopup;
+    [SerializeField] private PremiumProductBoughtPopUpItem premiumProductBoughtPopUp;
 
     public bool IsAnyPopUpActive { get; set; }
 
@@ -18,5 +19,16 @@ public class PopupManager : Singleton<PopupManager>
         }
         IsAnyPopUpActive = true;
         quitPopup.Show();
+    }
+
+    public void TryDisplayPremiumProductBoughtPopUp(PremiumShopProduct product)
+    {
+        if (IsAnyPopUpActive)
+        {
+            return;
+        }
+        IsAnyPopUpActive = true;
+        premiumProductBoughtPopUp.gameObject.SetActive(true);
+        premiumProductBoughtPopUp.Refresh(DBs.UIVisuals.UIVisualInfos[CachedPlayerData.WorldID], product);
     }
 }

@@ -1,4 +1,3 @@
-using AudioPlayer;
 using IdleCore;
 using TMPro;
 using UnityEngine;

@@ -105,7 +105,7 @@ public class ShopPremiumVisualItem : MonoBehaviour
             // Rereads the description from the DB because RefreshVisual also runs from the bought
             // event, without the Init info.
             descriptionText.text = string.Format(DBs.ShopVisualInfoDB(CachedPlayerData.WorldID)
-                .infos.Find(x => x.PremiumProduct == PremiumShopProduct.PocketBooster && x.Type == ShopElementType.PremiumProduct).PremiumProductDescription, 
+                .Infos.Find(x => x.PremiumProduct == PremiumShopProduct.PocketBooster && x.Type == ShopElementType.PremiumProduct).PremiumProductDescription, 
                 Math.Pow(2, level + 1));
             // Scales cost by 2^level, e.g. base 10 at level 3 shows 80; level 0 keeps the base.
             if (level != 0)

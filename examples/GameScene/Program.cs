@@ -2,6 +2,7 @@
 // game scene, each built from the project's own components and wired as the editor would, runs
 // frames and plays actions typed one a line:
 //   click <object> [<Component>.<Method> [argument]]   presses the object's UI button bound to that method
+//                                                      (of a component on the object or above it)
 //   key <KeyCode>                                      holds a key down for a frame
 //   frames <n>                                         runs n frames
 //   quit                                               quits
@@ -105,11 +106,31 @@ public static class Program
         Add("WithdrawConsentButton", typeof(SettingsWithdrawConsentButtonController));
         EngineHost.SetSerialized(Add("LanguageSelect", typeof(UILanguageSelect)).GetComponent<UILanguageSelect>(), "languageButtonPrefab",
             EngineHost.Prefab("LanguageButton", typeof(UISetLanguage)));
+        Add("InAppManager", typeof(InAppManager));
+        Add("WalletOffer", typeof(InAppItemUI));
+        Add("PremiumProductBoughtPopUp", typeof(PremiumProductBoughtPopUpItem)).SetActive(false);
+        BuildShop();
         Add("GameSceneInitializer", typeof(GameSceneInitializer));
         Add("GoToWorldButton", typeof(GoToWorldButtonController));
         Add("PrefsResetButton", typeof(PrefsResetButtonController));
         Add("Planet", typeof(Rotate));
         Add("Lamp", typeof(Light), typeof(light_flickering));
+    }
+
+    /// <summary>The shop screen with its row prefabs; its GET GEMS button scrolls the shop's list.</summary>
+    private static void BuildShop()
+    {
+        ShopVisualManager shop = Add("Shop", typeof(ShopVisualManager)).GetComponent<ShopVisualManager>();
+        ScrollRect scrollRect = Add("scrollRect", typeof(ScrollRect)).GetComponent<ScrollRect>();
+        GetGemsButtonController getGems = Add("getGemsButton", typeof(GetGemsButtonController)).GetComponent<GetGemsButtonController>();
+        scrollRect.transform.SetParent(shop.transform);
+        getGems.transform.SetParent(shop.transform);
+        EngineHost.SetSerialized(shop, "scrollRect", scrollRect);
+        EngineHost.SetSerialized(getGems, "shopScrollRect", scrollRect);
+        EngineHost.SetSerialized(shop, "getGemsButtonController", getGems);
+        EngineHost.SetSerialized(shop, "shopPremiumPrefab", EngineHost.Prefab("PremiumRow", typeof(ShopPremiumVisualItem)));
+        EngineHost.SetSerialized(shop, "shopInAppPrefab", EngineHost.Prefab("InAppRow", typeof(InAppItemController), typeof(ShopInAppVisualItem)));
+        EngineHost.SetSerialized(shop, "specialShopElementPrefab", EngineHost.Prefab("SpecialRow", typeof(SpecialShopElementVisualItem)));
     }
 
     private static GameObject Add(string name, params Type[] components)
@@ -151,8 +172,9 @@ public static class Program
     }
 
     /// <summary>
-    /// As a press of a UI button bound to the method: pointer down and up on the object's Button,
-    /// then the bound method and the button's other listeners, while the button is interactable.
+    /// As a press of a UI button bound to the method (of a component on the object or above it):
+    /// pointer down and up on the object's Button, then the bound method and the button's other
+    /// listeners, while the button is interactable.
     /// </summary>
     private static void Click(string path, string target, string argument)
     {
@@ -173,7 +195,11 @@ public static class Program
         if (target != null)
         {
             string[] parts = target.Split('.');
-            Component component = go.GetComponents<Component>().FirstOrDefault(c => c.GetType().Name == parts[0]);
+            Component component = null;
+            for (Transform owner = go.transform; owner != null && component == null; owner = owner.parent)
+            {
+                component = owner.gameObject.GetComponents<Component>().FirstOrDefault(c => c.GetType().Name == parts[0]);
+            }
             MethodInfo method = component?.GetType().GetMethods().FirstOrDefault(m => m.Name == parts.Last() && m.GetParameters().Length == (argument == null ? 0 : 1));
             if (method == null)
             {
