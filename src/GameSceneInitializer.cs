@@ -1,10 +1,11 @@
 using System;
 using IdleCore;
+using IdleSpaceUI;
 using UnityEngine;
 
 /// <summary>
 /// The game scene's start: makes the calls its screens and managers expect once, for the current
-/// world, then opens the comeback popup after a time away.
+/// world, then opens the EULA until it is accepted, else the comeback popup after a time away.
 /// </summary>
 public class GameSceneInitializer : MonoBehaviour
 {
@@ -24,6 +25,9 @@ public class GameSceneInitializer : MonoBehaviour
     [SerializeField] private IncomeAnimationController incomeAnimation;
     [SerializeField] private UILanguageSelect languageSelect;
     [SerializeField] private ShopVisualManager shop;
+    [SerializeField] private UIEulaPopupManager eulaPopup;
+    [SerializeField] private DebugConsoleCanvas debugConsole;
+    [SerializeField] private BookmarksPanel bookmarks;
 
     private void Start()
     {
@@ -33,6 +37,7 @@ public class GameSceneInitializer : MonoBehaviour
         rateUsPopup.Init();
         withdrawConsentPopup.Init();
         resetPopup.Init();
+        eulaPopup.Init();
         settingsPopUp.Init(info);
         inAppResultPopUp.Refresh(info);
         resetWorldButton.RefreshVisual(info);
@@ -41,7 +46,17 @@ public class GameSceneInitializer : MonoBehaviour
         incomeAnimation.Init();
         languageSelect.Init();
         shop.Refresh(info);
+        bookmarks.Init();
+        if (RV.RV.EnableDebugConsole)
+        {
+            debugConsole.Init();
+        }
 
+        if (!DeviceData.IsGDPRAccepted)
+        {
+            PopupManager.Instance.IsAnyPopUpActive = true;
+            eulaPopup.Show();
+        }
         TryShowComeback(info);
     }
 

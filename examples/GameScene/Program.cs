@@ -14,6 +14,8 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using TMPro;
+using IdleSpaceUI;
+using Tutorial;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -58,89 +60,140 @@ public static class Program
 
     public static void BuildLoadingScene()
     {
-        Add("RVPlugin", typeof(RV.RVPlugin));
-        Add("LoadingArrow", typeof(LoadingScreenArrowRotation));
+        Add("RVPlugin", null, typeof(RV.RVPlugin));
+        Add("LoadingArrow", null, typeof(LoadingScreenArrowRotation));
     }
 
     public static void BuildGameScene()
     {
-        Add("MaterialsFactory", typeof(MaterialsFactory));
-        Add("CA", typeof(CA.CA));
-        Add("EconomyExperiments", typeof(EconomyExperiments));
-        Add("NotificationExperiment", typeof(NotificationExperiment));
-        Add("IdleCoreManager", typeof(IdleCoreManager));
-        Add("OnboardingManager", typeof(OnboardingManager));
-        Add("ExperimentManager", typeof(FenleZa.ExperimentManager));
-        Add("RenderTexturesPool", typeof(RenderTexturesPool));
-        Add("TopBar", typeof(PaddingOnIphoneX));
-        Add("NotificationAssets", typeof(NotificationAssetsDownloader), typeof(NotificationData));
-        EngineHost.SetSerialized(EngineHost.Find("NotificationAssets").GetComponent<NotificationAssetsDownloader>(), "gameS3Prefix", "idle");
-        Add("LocalNotificationController", typeof(LocalNotificationController));
-        Add("LocalNotificationAdapter", typeof(LocalNotificationAdapter));
-        Add("TestLanguageSelect", typeof(TestLanguageSelect));
-        Add("NativeShareAdapter", typeof(NativeShareAdapter));
-        GameObject title = Add("LocalizedTitle", typeof(OnLocalizeFontSizeModifier), typeof(OnLocalizeDisposer));
+        foreach (Type manager in new[] { typeof(MaterialsFactory), typeof(CA.CA), typeof(EconomyExperiments), typeof(NotificationExperiment),
+            typeof(IdleCoreManager), typeof(OnboardingManager), typeof(FenleZa.ExperimentManager), typeof(RenderTexturesPool), typeof(PopupManager),
+            typeof(JalvoVio.AdAdapter), typeof(JalvoVio.RankingCloudAdapter), typeof(InAppManager), typeof(LocalNotificationController),
+            typeof(LocalNotificationAdapter), typeof(NativeShareAdapter), typeof(TestLanguageSelect), typeof(HUDVisualManager) })
+        {
+            Add(manager.Name, null, manager);
+        }
+        Set(Add("NotificationAssets", null, typeof(NotificationAssetsDownloader), typeof(NotificationData)).GetComponent<NotificationAssetsDownloader>(), "gameS3Prefix", "idle");
+        Add("TopBar", null, typeof(PaddingOnIphoneX));
+        Add("BackButton", null, typeof(Button), typeof(GameSceneQuitPopupInvoker));
+        Add("NextEraButton", null, typeof(NextEraButtonController));
+        Add("IncomeAnimation", null, typeof(IncomeAnimationController));
+        Add("EngineersHeader", null, typeof(UIEngineersScreenHeaderVisualManager));
+        Add("WithdrawConsentButton", null, typeof(SettingsWithdrawConsentButtonController));
+        Add("WalletOffer", null, typeof(InAppItemUI));
+        Add("Planet", null, typeof(Rotate));
+        Add("Lamp", null, typeof(Light), typeof(light_flickering));
+        GameObject title = Add("LocalizedTitle", null, typeof(OnLocalizeFontSizeModifier), typeof(OnLocalizeDisposer));
         LocalizeFontSizeModifier german = new LocalizeFontSizeModifier { fontSize = 30 };
-        EngineHost.SetSerialized(german, "countryCode", LocalizationHelper.LanguageCode.de);
-        EngineHost.SetSerialized(title.GetComponent<OnLocalizeFontSizeModifier>(), "modifiers", new List<LocalizeFontSizeModifier> { german });
-        EngineHost.SetSerialized(title.GetComponent<OnLocalizeDisposer>(), "modifiers", new List<OnLocalizeModifierBase> { title.GetComponent<OnLocalizeFontSizeModifier>() });
-        Add("PopupManager", typeof(PopupManager));
-        Add("AdAdapter", typeof(JalvoVio.AdAdapter));
-        Add("HUD", typeof(HUDVisualManager));
-        Add("BackButton", typeof(Button), typeof(GameSceneQuitPopupInvoker));
-        Add("QuitPopup", typeof(UIQuitPopupVisualManager), typeof(UIQuitPopupManager));
-        Add("RateUsPopup", typeof(UIRateUsPopupVisualManager), typeof(UIRateUsPopupManager));
-        Add("WithdrawConsentPopup", typeof(UIWithdrawConsentPopupVisualManager), typeof(UIWithdrawConsentPopupManager));
-        Add("ResetPopup", typeof(UIResetPopupVisualManager));
-        GameObject comeback = Add("ComebackPopUp", typeof(ComebackPopUpItem));
-        Add("resultButton", typeof(Button)).transform.SetParent(comeback.transform);
-        EngineHost.SetSerialized(comeback.GetComponent<ComebackPopUpItem>(), "resultButton", comeback.transform.Find("resultButton").gameObject);
+        Set(german, "countryCode", LocalizationHelper.LanguageCode.de);
+        Set(title.GetComponent<OnLocalizeFontSizeModifier>(), "modifiers", new List<LocalizeFontSizeModifier> { german });
+        Set(title.GetComponent<OnLocalizeDisposer>(), "modifiers", new List<OnLocalizeModifierBase> { title.GetComponent<OnLocalizeFontSizeModifier>() });
+        Set(Add("LanguageSelect", null, typeof(UILanguageSelect)).GetComponent<UILanguageSelect>(), "languageButtonPrefab", EngineHost.Prefab("LanguageButton", typeof(UISetLanguage)));
+
+        Add("QuitPopup", null, typeof(UIQuitPopupVisualManager), typeof(UIQuitPopupManager));
+        Add("RateUsPopup", null, typeof(UIRateUsPopupVisualManager), typeof(UIRateUsPopupManager));
+        Add("WithdrawConsentPopup", null, typeof(UIWithdrawConsentPopupVisualManager), typeof(UIWithdrawConsentPopupManager));
+        GameObject eula = Add("EulaPopup", null, typeof(UIEulaPopupVisualManager), typeof(UIEulaPopupManager));
+        Set(eula.GetComponent<UIEulaPopupVisualManager>(), "userIdText", Add("userIdText", Add("holder", eula), typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>());
+        Set(eula.GetComponent<UIEulaPopupVisualManager>(), "holder", eula.transform.Find("holder").gameObject);
+        Add("ResetPopup", null, typeof(UIResetPopupVisualManager));
+        GameObject comeback = Add("ComebackPopUp", null, typeof(ComebackPopUpItem));
+        Set(comeback.GetComponent<ComebackPopUpItem>(), "resultButton", Add("resultButton", comeback, typeof(Button)));
         comeback.SetActive(false);
-        Add("SettingsPopUp", typeof(SettingsPopUpItem)).SetActive(false);
-        Add("GameStoryPopUp", typeof(GameStoryPopUpItem)).SetActive(false);
-        Add("InAppResultPopUp", typeof(InAppResultPopUpItem)).SetActive(false);
-        Add("NextEraButton", typeof(NextEraButtonController));
-        Add("ResetWorldButton", typeof(ResetWorldButtonController));
-        Add("IncomeAnimation", typeof(IncomeAnimationController));
-        Add("EngineersHeader", typeof(UIEngineersScreenHeaderVisualManager));
-        Add("WithdrawConsentButton", typeof(SettingsWithdrawConsentButtonController));
-        EngineHost.SetSerialized(Add("LanguageSelect", typeof(UILanguageSelect)).GetComponent<UILanguageSelect>(), "languageButtonPrefab",
-            EngineHost.Prefab("LanguageButton", typeof(UISetLanguage)));
-        Add("InAppManager", typeof(InAppManager));
-        Add("WalletOffer", typeof(InAppItemUI));
-        Add("PremiumProductBoughtPopUp", typeof(PremiumProductBoughtPopUpItem)).SetActive(false);
+        foreach (Type popup in new[] { typeof(SettingsPopUpItem), typeof(GameStoryPopUpItem), typeof(InAppResultPopUpItem), typeof(PremiumProductBoughtPopUpItem), typeof(DebugPopUpItem) })
+        {
+            Add(popup.Name.Replace("Item", ""), null, popup).SetActive(false);
+        }
+
         BuildShop();
-        Add("GameSceneInitializer", typeof(GameSceneInitializer));
-        Add("GoToWorldButton", typeof(GoToWorldButtonController));
-        Add("PrefsResetButton", typeof(PrefsResetButtonController));
-        Add("Planet", typeof(Rotate));
-        Add("Lamp", typeof(Light), typeof(light_flickering));
+        BuildMenu();
+        BuildTutorial();
+        BuildDebugConsole();
+        Add("GameSceneInitializer", null, typeof(GameSceneInitializer));
     }
 
     /// <summary>The shop screen with its row prefabs; its GET GEMS button scrolls the shop's list.</summary>
     private static void BuildShop()
     {
-        ShopVisualManager shop = Add("Shop", typeof(ShopVisualManager)).GetComponent<ShopVisualManager>();
-        ScrollRect scrollRect = Add("scrollRect", typeof(ScrollRect)).GetComponent<ScrollRect>();
-        GetGemsButtonController getGems = Add("getGemsButton", typeof(GetGemsButtonController)).GetComponent<GetGemsButtonController>();
-        scrollRect.transform.SetParent(shop.transform);
-        getGems.transform.SetParent(shop.transform);
-        EngineHost.SetSerialized(shop, "scrollRect", scrollRect);
-        EngineHost.SetSerialized(getGems, "shopScrollRect", scrollRect);
-        EngineHost.SetSerialized(shop, "getGemsButtonController", getGems);
-        EngineHost.SetSerialized(shop, "shopPremiumPrefab", EngineHost.Prefab("PremiumRow", typeof(ShopPremiumVisualItem)));
-        EngineHost.SetSerialized(shop, "shopInAppPrefab", EngineHost.Prefab("InAppRow", typeof(InAppItemController), typeof(ShopInAppVisualItem)));
-        EngineHost.SetSerialized(shop, "specialShopElementPrefab", EngineHost.Prefab("SpecialRow", typeof(SpecialShopElementVisualItem)));
+        GameObject shopObject = Add("Shop", null, typeof(ShopVisualManager));
+        ShopVisualManager shop = shopObject.GetComponent<ShopVisualManager>();
+        ScrollRect scrollRect = Add("scrollRect", shopObject, typeof(ScrollRect)).GetComponent<ScrollRect>();
+        GetGemsButtonController getGems = Add("getGemsButton", shopObject, typeof(GetGemsButtonController)).GetComponent<GetGemsButtonController>();
+        Set(shop, "scrollRect", scrollRect);
+        Set(getGems, "shopScrollRect", scrollRect);
+        Set(shop, "getGemsButtonController", getGems);
+        Set(shop, "shopPremiumPrefab", EngineHost.Prefab("PremiumRow", typeof(ShopPremiumVisualItem)));
+        Set(shop, "shopInAppPrefab", EngineHost.Prefab("InAppRow", typeof(InAppItemController), typeof(ShopInAppVisualItem)));
+        Set(shop, "specialShopElementPrefab", EngineHost.Prefab("SpecialRow", typeof(SpecialShopElementVisualItem)));
     }
 
-    private static GameObject Add(string name, params Type[] components)
+    /// <summary>The menu: a screen for each bookmark; the shop and the reset button are two of them.</summary>
+    private static void BuildMenu()
+    {
+        List<BookmarkTypeDependent> screens = new List<BookmarkTypeDependent>();
+        foreach (BookmarkType type in Enum.GetValues<BookmarkType>())
+        {
+            GameObject screen = type == BookmarkType.Shop ? EngineHost.Find("Shop")
+                : type == BookmarkType.Reset ? Add("ResetWorldButton", null, typeof(ResetWorldButtonController))
+                : Add(type + "Screen", null, type == BookmarkType.FortuneWheel ? typeof(FortuneWheelPiece) : typeof(GameScene3DObjects));
+            BookmarkScreen bookmark = screen.AddComponent<BookmarkScreen>();
+            Set(bookmark, "bookmarkType", type);
+            screens.Add(bookmark);
+        }
+        Set(Add("Menu", null, typeof(BookmarksPanel)).GetComponent<BookmarksPanel>(), "screens", screens);
+    }
+
+    /// <summary>The tutorial, whose one part is its ending, and the overlay that tells its stories.</summary>
+    private static void BuildTutorial()
+    {
+        GameObject tutorial = Add("Tutorial", null, typeof(TutorialData), typeof(Ending), typeof(TutorialController));
+        Set(tutorial.GetComponent<TutorialData>(), "scrolls", new List<ScrollRect> { EngineHost.Find("Shop/scrollRect").GetComponent<ScrollRect>() });
+        Set(tutorial.GetComponent<TutorialController>(), "parts", new List<TutorialPart> { tutorial.GetComponent<Ending>() });
+        TutorialOverlay overlay = Add("TutorialOverlay", null, typeof(TutorialOverlay)).GetComponent<TutorialOverlay>();
+        GameObject holder = Add("holder", overlay.gameObject);
+        Set(overlay, "holder", holder);
+        Set(overlay, "storyText", Add("storyText", holder, typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>());
+        holder.SetActive(false);
+        GameObject ok = Add("okButton", holder, typeof(ButtonWithPressedState), typeof(UIOrange3DButtonVisuals), typeof(TutorialOKButtonInit));
+        Set(ok.GetComponent<TutorialOKButtonInit>(), "button", ok.GetComponent<UIOrange3DButtonVisuals>());
+        Set(ok.GetComponent<UIOrange3DButtonVisuals>(), "button", ok.GetComponent<ButtonWithPressedState>());
+    }
+
+    /// <summary>The debug console, hidden until its Init, with a tab of debug buttons for the game and one for the saved data.</summary>
+    private static void BuildDebugConsole()
+    {
+        DebugConsoleCanvas canvas = Add("DebugConsole", null, typeof(DebugConsoleCanvas)).GetComponent<DebugConsoleCanvas>();
+        GameObject panel = Add("panelHolder", canvas.gameObject);
+        GameObject console = Add("consoleHolder", canvas.gameObject);
+        DebugConsoleTabsManager tabs = Add("tabs", console, typeof(DebugConsoleTabsManager)).GetComponent<DebugConsoleTabsManager>();
+        GameObject gameplay = Add("Gameplay", tabs.gameObject, typeof(DebugConsoleGameplayTab));
+        GameObject data = Add("Data", tabs.gameObject);
+        Add("GoToWorldButton", gameplay, typeof(GoToWorldButtonController));
+        Add("PrefsResetButton", data, typeof(PrefsResetButtonController));
+        Set(canvas, "panelHolder", panel);
+        Set(canvas, "consoleHolder", console);
+        Set(canvas, "tabsManager", tabs);
+        Set(tabs, "tabButtonPrefab", EngineHost.Prefab("TabButton", typeof(Button), typeof(DebugConsoleTab)));
+        Set(tabs, "tabContents", new List<GameObject> { gameplay, data });
+        panel.SetActive(false);
+        console.SetActive(false);
+    }
+
+    private static GameObject Add(string name, GameObject parent, params Type[] components)
     {
         GameObject go = new GameObject(name);
+        go.transform.SetParent(parent?.transform);
         foreach (Type type in components)
         {
             go.AddComponent(type);
         }
         return go;
+    }
+
+    /// <summary>A value set in the inspector.</summary>
+    private static void Set(object target, string field, object value)
+    {
+        EngineHost.SetSerialized(target, field, value);
     }
 
     #endregion

@@ -47,6 +47,7 @@ public class AnalyticsTests
     public void BeforeQuitSendsThePendingEventsOnce()
     {
         Play.Start();
+        CA.CA.Instance.BeforeQuit();
         Speedup.SpeedupVideo.DisplayedPopup.LogEvent();
         Speedup.SpeedupVideo.SkippedPopup.LogEvent();
 
@@ -54,7 +55,7 @@ public class AnalyticsTests
         CA.CA.Instance.BeforeQuit();
 
         Assert.Equal(new[] { "MicroAnalytics: 2 events to https://microanalytics.example/events: Speedup/SpeedupVideo/DisplayedPopup; Speedup/SpeedupVideo/SkippedPopup" },
-            Play.Log.Where(l => l.StartsWith("MicroAnalytics")));
+            Play.Log.Where(l => l.StartsWith("MicroAnalytics")).Skip(1));
     }
 
     [Fact]

@@ -75,6 +75,12 @@ internal static class Play
         Assert.True(condition());
     }
 
+    /// <summary>Agrees to the EULA, which the first start shows over every other popup.</summary>
+    public static void AgreeEula()
+    {
+        Get<UIEulaPopupManager>("EulaPopup").OnAgreeButton();
+    }
+
     /// <summary>The component of the scene object at the path, such as "QuitPopup/holder".</summary>
     public static T Get<T>(string path)
     {

@@ -15,6 +15,7 @@ public class PopupTests
     private static string StartAwayForTwoHours()
     {
         string dataDir = Play.Start();
+        Play.AgreeEula();
         Application.Quit();
         Play.NewRun(dataDir);
         StoredData.PlayerData["CurrentCycleProgress"]["LAST_CALCULATION_TIME_KEY"] = (DateTime.UtcNow - TimeSpan.FromHours(2)).Ticks;
@@ -27,6 +28,7 @@ public class PopupTests
     public void TheQuitPopupOpensOnlyWhenNoOtherIsOpenAndQuitsAfterTheBeforeQuitHooks()
     {
         Play.Start();
+        Play.AgreeEula();
         GameSceneQuitPopupInvoker invoker = Play.Get<GameSceneQuitPopupInvoker>("BackButton");
 
         invoker.TryDisplayQuitPopup();
@@ -41,7 +43,7 @@ public class PopupTests
 
         SelbeDor.Speedup.SpeedupFree.Collected.LogEvent();
         Play.Get<UIQuitPopupManager>("QuitPopup").OnQuitButton();
-        Assert.Contains(Play.Log, l => l.StartsWith("MicroAnalytics: 1 events"));
+        Assert.Contains(Play.Log, l => l.StartsWith("MicroAnalytics: ") && l.EndsWith("Speedup/SpeedupFree/Collected"));
         Assert.Equal(5, DeviceNotifications.Scheduled.Count);
         Assert.True(EngineHost.QuitRequested);
     }

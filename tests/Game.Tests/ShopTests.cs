@@ -56,6 +56,7 @@ public class ShopTests
     public void APremiumProductIsBoughtWhenTheBalanceCoversItAndClaimed()
     {
         Play.Start();
+        Play.AgreeEula();
         Button buy = PocketBoosterRow.transform.Find("buyButton").GetComponent<Button>();
         Assert.False(buy.interactable);
 
