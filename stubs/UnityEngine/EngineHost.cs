@@ -50,10 +50,7 @@ namespace UnityEngine
         /// </summary>
         public static void LoadScene(Action build)
         {
-            foreach (GameObject go in objects.Where(o => o.transform.parent == null && !keptOnLoad.Contains(o)).ToList())
-            {
-                DestroyNow(go);
-            }
+            DestroyAll(objects.Where(o => o.transform.parent == null && !keptOnLoad.Contains(o)).ToList());
             building = new List<Component>();
             try
             {
@@ -218,10 +215,7 @@ namespace UnityEngine
         public static void Reset()
         {
             keptOnLoad.Clear();
-            foreach (GameObject go in objects.Where(o => o.transform.parent == null).ToList())
-            {
-                DestroyNow(go);
-            }
+            DestroyAll(objects.Where(o => o.transform.parent == null).ToList());
             routines.Clear();
             toDestroy.Clear();
             pressedKeys.Clear();
@@ -331,12 +325,7 @@ namespace UnityEngine
             }
             if (obj is GameObject go)
             {
-                if (go.activeInHierarchy)
-                {
-                    ActivationChanged(go, false);
-                }
-                DestroyTree(go);
-                go.transform.SetParent(null);
+                DestroyAll(new List<GameObject> { go });
             }
             else if (obj is Component component)
             {
@@ -351,6 +340,20 @@ namespace UnityEngine
                 component.destroyed = true;
                 component.gameObject.components.Remove(component);
                 routines.RemoveAll(r => r.owner == component);
+            }
+        }
+
+        /// <summary>As a scene unloads: every behaviour is disabled first, then each is destroyed.</summary>
+        private static void DestroyAll(List<GameObject> roots)
+        {
+            foreach (GameObject go in roots.Where(r => r.activeInHierarchy))
+            {
+                ActivationChanged(go, false);
+            }
+            foreach (GameObject go in roots)
+            {
+                DestroyTree(go);
+                go.transform.SetParent(null);
             }
         }
 
@@ -475,7 +478,7 @@ namespace UnityEngine
                 }
                 return copy;
             }
-            if (value.GetType().IsSerializable)
+            if (value.GetType().IsDefined(typeof(SerializableAttribute)))
             {
                 object copy = Activator.CreateInstance(value.GetType(), true);
                 CopyFields(value, copy, value.GetType(), map);
@@ -495,7 +498,7 @@ namespace UnityEngine
             {
                 foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if ((field.IsPublic || field.IsDefined(typeof(SerializeField))) && !field.IsNotSerialized && !field.IsInitOnly)
+                    if ((field.IsPublic || field.IsDefined(typeof(SerializeField))) && !field.IsDefined(typeof(NonSerializedAttribute)) && !field.IsInitOnly)
                     {
                         yield return field;
                     }
@@ -530,7 +533,7 @@ namespace UnityEngine
                 {
                     field.SetValue(target, Array.CreateInstance(type.GetElementType(), 0));
                 }
-                else if (type.IsClass && !type.IsAbstract && (type.IsSerializable || typeof(IList).IsAssignableFrom(type)) && type.GetConstructor(Type.EmptyTypes) != null)
+                else if (type.IsClass && !type.IsAbstract && (type.IsDefined(typeof(SerializableAttribute)) || typeof(IList).IsAssignableFrom(type)) && type.GetConstructor(Type.EmptyTypes) != null)
                 {
                     object value = Activator.CreateInstance(type);
                     field.SetValue(target, value);
