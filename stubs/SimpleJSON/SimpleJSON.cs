@@ -22,11 +22,7 @@ namespace SimpleJSON
 
     public abstract class JSONNode
     {
-        public virtual JSONNode this[int index]
-        {
-            get => null;
-            set { }
-        }
+        public virtual JSONNode this[int index] => null;
 
         public virtual JSONNode this[string key]
         {
@@ -119,11 +115,7 @@ namespace SimpleJSON
     {
         private readonly List<JSONNode> items = new List<JSONNode>();
 
-        public override JSONNode this[int index]
-        {
-            get => index >= 0 && index < items.Count ? items[index] : null;
-            set => items[index] = value;
-        }
+        public override JSONNode this[int index] => index >= 0 && index < items.Count ? items[index] : null;
 
         public override int Count => items.Count;
 

@@ -13,12 +13,6 @@ namespace UnityEngine
 {
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject
-        {
-            T instance = (T)Activator.CreateInstance(typeof(T), true);
-            EngineHost.Prepare(instance);
-            return instance;
-        }
     }
 
     public static class Resources

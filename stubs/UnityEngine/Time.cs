@@ -37,8 +37,6 @@ namespace UnityEngine
     public enum KeyCode
     {
         None = 0,
-        Escape = 27,
-        Space = 32,
         Q = 113,
         W = 119
     }

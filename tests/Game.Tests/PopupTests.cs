@@ -91,6 +91,8 @@ public class PopupTests
         Assert.False(Active("ComebackPopUp"));
 
         StartAwayForTwoHours();
+        Play.Get<ComebackPopUpItem>("ComebackPopUp").Refresh("1.00", "1H 0M", 1, DBs.UIVisuals.UIVisualInfos[1]);
+        Assert.Equal("DOUBLE UP? <sprite name=\"video_icon_black\">", Play.Text("ComebackPopUp/doubleUpButtonText"));
         Play.Get<ComebackPopUpItem>("ComebackPopUp").OnIgnoreButtonClicked();
         Assert.Contains("Analytics event: Comeback (action: Skipped)", Play.Log);
         Assert.False(PopupManager.Instance.IsAnyPopUpActive);
