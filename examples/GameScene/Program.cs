@@ -79,7 +79,8 @@ public static class Program
         Add("NextEraButton", null, typeof(NextEraButtonController));
         Add("IncomeAnimation", null, typeof(IncomeAnimationController));
         Add("EngineersHeader", null, typeof(UIEngineersScreenHeaderVisualManager));
-        Add("WithdrawConsentButton", null, typeof(SettingsWithdrawConsentButtonController));
+        GameObject withdrawConsentButton = Add("WithdrawConsentButton", null, typeof(Button), typeof(SettingsWithdrawConsentButtonController));
+        Set(withdrawConsentButton.GetComponent<SettingsWithdrawConsentButtonController>(), "button", withdrawConsentButton.GetComponent<Button>());
         Add("WalletOffer", null, typeof(InAppItemUI));
         Add("Planet", null, typeof(Rotate));
         Add("Lamp", null, typeof(Light), typeof(light_flickering));
@@ -90,26 +91,42 @@ public static class Program
         Set(title.GetComponent<OnLocalizeDisposer>(), "modifiers", new List<OnLocalizeModifierBase> { title.GetComponent<OnLocalizeFontSizeModifier>() });
         Set(Add("LanguageSelect", null, typeof(UILanguageSelect)).GetComponent<UILanguageSelect>(), "languageButtonPrefab", EngineHost.Prefab("LanguageButton", typeof(UISetLanguage)));
 
-        Add("QuitPopup", null, typeof(UIQuitPopupVisualManager), typeof(UIQuitPopupManager));
-        Add("RateUsPopup", null, typeof(UIRateUsPopupVisualManager), typeof(UIRateUsPopupManager));
-        Add("WithdrawConsentPopup", null, typeof(UIWithdrawConsentPopupVisualManager), typeof(UIWithdrawConsentPopupManager));
-        GameObject eula = Add("EulaPopup", null, typeof(UIEulaPopupVisualManager), typeof(UIEulaPopupManager));
-        Set(eula.GetComponent<UIEulaPopupVisualManager>(), "userIdText", Add("userIdText", Add("holder", eula), typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>());
-        Set(eula.GetComponent<UIEulaPopupVisualManager>(), "holder", eula.transform.Find("holder").gameObject);
-        Add("ResetPopup", null, typeof(UIResetPopupVisualManager));
+        AddPopup("QuitPopup", typeof(UIQuitPopupVisualManager), typeof(UIQuitPopupManager));
+        AddPopup("RateUsPopup", typeof(UIRateUsPopupVisualManager), typeof(UIRateUsPopupManager));
+        AddPopup("WithdrawConsentPopup", typeof(UIWithdrawConsentPopupVisualManager), typeof(UIWithdrawConsentPopupManager));
+        AddPopup("EulaPopup", typeof(UIEulaPopupVisualManager), typeof(UIEulaPopupManager));
+        AddPopup("ResetPopup", typeof(UIResetPopupVisualManager));
         GameObject comeback = Add("ComebackPopUp", null, typeof(ComebackPopUpItem));
         Set(comeback.GetComponent<ComebackPopUpItem>(), "resultButton", Add("resultButton", comeback, typeof(Button)));
+        comeback.transform.Find("resultButton").gameObject.SetActive(false);
         comeback.SetActive(false);
         foreach (Type popup in new[] { typeof(SettingsPopUpItem), typeof(GameStoryPopUpItem), typeof(InAppResultPopUpItem), typeof(PremiumProductBoughtPopUpItem), typeof(DebugPopUpItem) })
         {
             Add(popup.Name.Replace("Item", ""), null, popup).SetActive(false);
         }
+        BuildSettings();
 
         BuildShop();
         BuildMenu();
         BuildTutorial();
         BuildDebugConsole();
         Add("GameSceneInitializer", null, typeof(GameSceneInitializer));
+    }
+
+    /// <summary>
+    /// The HUD's settings button, which opens the settings popup; the popup's rate button opens the
+    /// rate-us popup; the withdraw-consent and reset world buttons open theirs.
+    /// </summary>
+    private static void BuildSettings()
+    {
+        GameObject settings = EngineHost.Find("SettingsPopUp");
+        OnClick(Add("SettingsButton", EngineHost.Find("HUDVisualManager"), typeof(Button)), () => ShowPopup(settings));
+        GameObject rate = Add("rateButton", settings, typeof(ButtonWithPressedState), typeof(UIPurpleSettings3DButtonVisuals), typeof(SettingsRateButtonController));
+        Set(rate.GetComponent<UIPurpleSettings3DButtonVisuals>(), "button", rate.GetComponent<ButtonWithPressedState>());
+        Set(rate.GetComponent<SettingsRateButtonController>(), "buttonVisuals", rate.GetComponent<UIPurpleSettings3DButtonVisuals>());
+        Set(settings.GetComponent<SettingsPopUpItem>(), "rateButtonController", rate.GetComponent<SettingsRateButtonController>());
+        OnClick(rate, EngineHost.Find("RateUsPopup").GetComponent<UIRateUsPopupManager>().Show);
+        OnClick(EngineHost.Find("WithdrawConsentButton"), EngineHost.Find("WithdrawConsentPopup").GetComponent<UIWithdrawConsentPopupManager>().Show);
     }
 
     /// <summary>The shop screen with its row prefabs; its GET GEMS button scrolls the shop's list.</summary>
@@ -134,12 +151,13 @@ public static class Program
         foreach (BookmarkType type in Enum.GetValues<BookmarkType>())
         {
             GameObject screen = type == BookmarkType.Shop ? EngineHost.Find("Shop")
-                : type == BookmarkType.Reset ? Add("ResetWorldButton", null, typeof(ResetWorldButtonController))
+                : type == BookmarkType.Reset ? Add("ResetWorldButton", null, typeof(Button), typeof(ResetWorldButtonController))
                 : Add(type + "Screen", null, type == BookmarkType.FortuneWheel ? typeof(FortuneWheelPiece) : typeof(GameScene3DObjects));
             BookmarkScreen bookmark = screen.AddComponent<BookmarkScreen>();
             Set(bookmark, "bookmarkType", type);
             screens.Add(bookmark);
         }
+        OnClick(EngineHost.Find("ResetWorldButton"), EngineHost.Find("ResetPopup").GetComponent<UIResetPopupVisualManager>().Show);
         Set(Add("Menu", null, typeof(BookmarksPanel)).GetComponent<BookmarksPanel>(), "screens", screens);
     }
 
@@ -170,6 +188,8 @@ public static class Program
         GameObject data = Add("Data", tabs.gameObject);
         Add("GoToWorldButton", gameplay, typeof(GoToWorldButtonController));
         Add("PrefsResetButton", data, typeof(PrefsResetButtonController));
+        GameObject debugPopup = EngineHost.Find("DebugPopUp");
+        OnClick(Add("DebugPopUpButton", gameplay, typeof(Button)), () => ShowPopup(debugPopup));
         Set(canvas, "panelHolder", panel);
         Set(canvas, "consoleHolder", console);
         Set(canvas, "tabsManager", tabs);
@@ -188,6 +208,35 @@ public static class Program
             go.AddComponent(type);
         }
         return go;
+    }
+
+    /// <summary>
+    /// A popup whose images, texts and buttons stand under its holder, so that a hidden popup shows
+    /// nothing and takes no press.
+    /// </summary>
+    private static void AddPopup(string name, Type visualManager, params Type[] others)
+    {
+        GameObject popup = Add(name, null, others.Prepend(visualManager).ToArray());
+        GameObject holder = Add("holder", popup);
+        Component visuals = popup.GetComponents<Component>().First(visualManager.IsInstanceOfType);
+        foreach (FieldInfo field in visualManager.GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => typeof(Component).IsAssignableFrom(f.FieldType)))
+        {
+            Set(visuals, field.Name, Add(field.Name, holder).AddComponent(field.FieldType));
+        }
+        Set(visuals, "holder", holder);
+    }
+
+    /// <summary>A listener of the object's button, as the inspector's On Click list holds one.</summary>
+    private static void OnClick(GameObject go, UnityEngine.Events.UnityAction action)
+    {
+        go.GetComponent<Button>().onClick.AddListener(action);
+    }
+
+    /// <summary>Shows a popup that closes itself, setting the popup flag that its close clears.</summary>
+    private static void ShowPopup(GameObject popup)
+    {
+        popup.SetActive(true);
+        PopupManager.Instance.IsAnyPopUpActive = true;
     }
 
     /// <summary>A value set in the inspector.</summary>
@@ -227,7 +276,7 @@ public static class Program
     /// <summary>
     /// As a press of a UI button bound to the method (of a component on the object or above it):
     /// pointer down and up on the object's Button, then the bound method and the button's other
-    /// listeners, while the button is interactable.
+    /// listeners, while the object is shown and the button is interactable.
     /// </summary>
     private static void Click(string path, string target, string argument)
     {
@@ -238,7 +287,7 @@ public static class Program
             return;
         }
         Button button = go.GetComponent<Button>();
-        if (button != null && !(button.isActiveAndEnabled && button.interactable))
+        if (!go.activeInHierarchy || (button != null && !(button.isActiveAndEnabled && button.interactable)))
         {
             Console.WriteLine(path + " can't be clicked now");
             return;
@@ -259,9 +308,19 @@ public static class Program
                 Console.WriteLine("No method " + target + " on " + path);
                 return;
             }
+            object[] arguments;
             try
             {
-                method.Invoke(component, argument == null ? null : new[] { Convert(argument, method.GetParameters()[0].ParameterType) });
+                arguments = argument == null ? null : new[] { Convert(argument, method.GetParameters()[0].ParameterType) };
+            }
+            catch (Exception e) when (e is ArgumentException || e is FormatException || e is InvalidCastException || e is OverflowException)
+            {
+                Console.WriteLine("'" + argument + "' isn't an argument of " + target);
+                return;
+            }
+            try
+            {
+                method.Invoke(component, arguments);
             }
             catch (TargetInvocationException e)
             {

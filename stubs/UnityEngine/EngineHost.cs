@@ -112,23 +112,36 @@ namespace UnityEngine
             return prefab;
         }
 
-        /// <summary>Finds an object by name, or by a path of names such as "Shop/scrollRect".</summary>
+        /// <summary>
+        /// Finds an object by name, or by a path of names such as "Shop/scrollRect". A name may end
+        /// in #n for the n-th object of that name ("PremiumRow(Clone)#2"); the plain name is the first.
+        /// </summary>
         public static GameObject Find(string path)
         {
             string[] names = path.Split('/');
-            foreach (GameObject candidate in objects.Where(o => o.name == names[0]))
+            foreach (GameObject candidate in Named(objects, names[0]))
             {
-                Transform current = candidate.transform;
+                GameObject current = candidate;
                 for (int i = 1; i < names.Length && current != null; i++)
                 {
-                    current = current.Find(names[i]);
+                    current = Named(current.transform.children.Select(c => c.gameObject), names[i]).FirstOrDefault();
                 }
                 if (current != null)
                 {
-                    return current.gameObject;
+                    return current;
                 }
             }
             return null;
+        }
+
+        private static IEnumerable<GameObject> Named(IEnumerable<GameObject> among, string name)
+        {
+            int mark = name.LastIndexOf('#');
+            if (mark < 0 || !int.TryParse(name.Substring(mark + 1), out int n))
+            {
+                return among.Where(o => o.name == name);
+            }
+            return among.Where(o => o.name == name.Substring(0, mark)).Skip(n - 1).Take(1);
         }
 
         #endregion

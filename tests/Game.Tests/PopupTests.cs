@@ -195,7 +195,7 @@ public class PopupTests
     {
         Play.Start();
         UITheme theme = UIThemeDB.CurrentTheme;
-        UIPurpleSettings3DButtonVisuals purple = Play.Get<UIPurpleSettings3DButtonVisuals>("SettingsPopUp/rateButtonController/buttonVisuals");
+        UIPurpleSettings3DButtonVisuals purple = Play.Get<UIPurpleSettings3DButtonVisuals>("SettingsPopUp/rateButton");
         TextWithShadowEntry label = new TextWithShadowEntry();
         EngineHost.SetSerialized(label, "normalText", purple.gameObject.AddComponent<TMPro.TextMeshProUGUI>());
         EngineHost.SetSerialized(label, "shadowText", new GameObject("shadow").AddComponent<TMPro.TextMeshProUGUI>());
@@ -204,14 +204,14 @@ public class PopupTests
         Play.Frames(1);
 
         Assert.Equal(UIThemeDB.Generals.SettingsButtonsTextShadowColor, label.ShadowText.color);
-        Assert.Equal("BlueSettingsButton", Play.Get<Image>("SettingsPopUp/rateButtonController/buttonVisuals/buttonImage").material.name);
+        Assert.Equal("BlueSettingsButton", Play.Get<Image>("SettingsPopUp/rateButton/buttonImage").material.name);
         Assert.Equal(World0.UpgradeButtonNormalMainBG, Play.Get<Image>("ResetWorldButton/buttonNormalBG").material.GetColor("_R"));
         Assert.Equal(World0.TextsColor, Play.Get<TMPro.TMP_Text>("ResetWorldButton/resetWorldText").color);
         Assert.Equal(World0.IncomeAnimation, Play.Get<Image>("IncomeAnimation/animation2").color);
         Assert.Equal(theme.ScreenHeaderTitleTextColor, Play.Get<TMPro.TMP_Text>("EngineersHeader/title").color);
         Assert.Equal("Panel", Play.Get<Image>("EngineersHeader/bg").material.name);
-        Assert.Equal(theme.PopupsTitleTextShadowColor, Play.Get<TMPro.TMP_Text>("ResetPopup/titleShadow").color);
-        Assert.Equal("Logo", Play.Get<Image>("ResetPopup/warningLogo").material.name);
+        Assert.Equal(theme.PopupsTitleTextShadowColor, Play.Get<TMPro.TMP_Text>("ResetPopup/holder/titleShadow").color);
+        Assert.Equal("Logo", Play.Get<Image>("ResetPopup/holder/warningLogo").material.name);
         Assert.Equal(World0.UpgradeButtonPressedBG, Play.Get<Image>("InAppResultPopUp/failureResultButtonPressedBG").color);
         Assert.Equal(World0.UpgradeButtonNormalSecondBG, Play.Get<Image>("WithdrawConsentButton/buttonMainBG").material.GetColor("_B"));
 

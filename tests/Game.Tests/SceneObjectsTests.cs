@@ -12,11 +12,14 @@ public class SceneObjectsTests
     {
         Play.NewRun();
 
-        Program.Run(new StringReader("frames 60\nquit\n"));
+        Program.Run(new StringReader("click Menu BookmarksPanel.OnBookmarkPressed Wrong\nclick DebugPopUp DebugPopUpItem.ShowLeaderboards\nframes 60\nquit\n"));
 
-        // The planet turns a degree a second: one frame after the start, then the 60 typed.
-        Assert.Equal(360f - 61 * Time.FrameStep, EngineHost.Find("Planet").transform.eulerAngles.z, 3);
+        // The planet turns a degree a second: one frame after the start and after each click, then the 60 typed.
+        Assert.Equal(360f - 63 * Time.FrameStep, EngineHost.Find("Planet").transform.eulerAngles.z, 3);
         Assert.True(EngineHost.QuitRequested);
+        Assert.Contains("'Wrong' isn't an argument of BookmarksPanel.OnBookmarkPressed", Play.Log);
+        Assert.Contains("DebugPopUp can't be clicked now", Play.Log);
+        Assert.DoesNotContain("Dummy leaderboards!", Play.Log);
     }
 
     [Fact]
