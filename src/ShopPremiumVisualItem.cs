@@ -127,11 +127,11 @@ public class ShopPremiumVisualItem : MonoBehaviour
     }
 
     /// <summary>
-    /// Compares against the base cost only, not the level-scaled price shown on the button.
+    /// Compares against the price shown on the button, which for the pocket booster is scaled by its level.
     /// </summary>
     private bool CanAfford()
     {
-        Cash cost = RV.RV.PremiumProductCost(type);
+        Cash cost = RV.RV.PremiumProductCost(type) * (type == PremiumShopProduct.PocketBooster ? Math.Pow(2, IdleCoreManager.Instance.UIReader.GetPocketBoosterLevel()) : 1);
         Cash haveFunds = IdleCoreManager.Instance.UIReader.GetCurrentPremiumCash();
         return haveFunds.HasAmmount(cost);
     }

@@ -37,19 +37,30 @@ public class ShopTests
     }
 
     [Fact]
-    public void ThePocketBoostersPriceAndDescriptionDoubleWithItsLevel()
+    public void ThePocketBoostersPriceAndDescriptionDoubleWithItsLevelAndItsBuyButtonFollowsThatPrice()
     {
         Play.Start();
+        Play.AgreeEula();
         Play.Frames(1);
-        IdleCoreManager.Instance.UIWriter.AddPremiumCash(60);
-        List<string> shown = new List<string>();
-        for (int level = 0; level <= 2; level++)
-        {
-            shown.Add(Text(PocketBoosterRow, "buyCostText") + " " + Text(PocketBoosterRow, "descriptionText"));
-            IdleCoreManager.Instance.UIWriter.TryBuyPremiumProduct(PremiumShopProduct.PocketBooster);
-        }
+        IdleCoreManager.Instance.UIWriter.AddPremiumCash(50);
+        List<string> shown = new List<string> { Text(PocketBoosterRow, "buyCostText") + " " + Text(PocketBoosterRow, "descriptionText") };
+        IdleCoreManager.Instance.UIWriter.TryBuyPremiumProduct(PremiumShopProduct.PocketBooster);
+        shown.Add(Text(PocketBoosterRow, "buyCostText") + " " + Text(PocketBoosterRow, "descriptionText"));
+        Button buy = PocketBoosterRow.transform.Find("buyButton").GetComponent<Button>();
+        Play.Frames(1);
+        Assert.False(buy.interactable);
+
+        IdleCoreManager.Instance.UIWriter.AddPremiumCash(10);
+        Play.Frames(1);
+        Assert.True(buy.interactable);
+        double income = IdleCoreManager.Instance.UIReader.GetTotalIncomes(true).Value;
+        PocketBoosterRow.GetComponent<ShopPremiumVisualItem>().OnBuyButtonClicked();
+        Play.Get<PremiumProductBoughtPopUpItem>("PremiumProductBoughtPopUp").OnClaimButtonClicked();
+        shown.Add(Text(PocketBoosterRow, "buyCostText") + " " + Text(PocketBoosterRow, "descriptionText"));
 
         Assert.Equal(new[] { "20", "40", "80" }.Select((cost, i) => cost + " <size=55><sprite name=\"gem\"></size> Income x" + (2 << i)), shown);
+        Assert.Equal(0, IdleCoreManager.Instance.UIReader.GetCurrentPremiumCash().Value);
+        Assert.Equal(2 * income, IdleCoreManager.Instance.UIReader.GetTotalIncomes(true).Value, 6);
     }
 
     [Fact]
