@@ -61,12 +61,13 @@ public static class Program
     public static void BuildLoadingScene()
     {
         Add("RVPlugin", null, typeof(RV.RVPlugin));
+        Add("CA", null, typeof(CA.CA));
         Add("LoadingArrow", null, typeof(LoadingScreenArrowRotation));
     }
 
     public static void BuildGameScene()
     {
-        foreach (Type manager in new[] { typeof(MaterialsFactory), typeof(CA.CA), typeof(EconomyExperiments), typeof(NotificationExperiment),
+        foreach (Type manager in new[] { typeof(MaterialsFactory), typeof(EconomyExperiments), typeof(NotificationExperiment),
             typeof(IdleCoreManager), typeof(OnboardingManager), typeof(FenleZa.ExperimentManager), typeof(RenderTexturesPool), typeof(PopupManager),
             typeof(JalvoVio.AdAdapter), typeof(JalvoVio.RankingCloudAdapter), typeof(InAppManager), typeof(LocalNotificationController),
             typeof(LocalNotificationAdapter), typeof(NativeShareAdapter), typeof(TestLanguageSelect), typeof(HUDVisualManager) })

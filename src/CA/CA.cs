@@ -11,6 +11,12 @@ namespace CA
     {
         private readonly List<string> pendingEvents = new List<string>();
 
+        protected override void Awakened()
+        {
+            // Kept across scene loads, so the events of every scene wait here for the send before quitting.
+            DontDestroyOnLoad(gameObject);
+        }
+
         public void AddEvent(string category, string action, string label)
         {
             pendingEvents.Add(category + "/" + action + "/" + label);

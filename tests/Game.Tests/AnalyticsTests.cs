@@ -59,12 +59,16 @@ public class AnalyticsTests
     }
 
     [Fact]
-    public void TheStartReportsHowTheRemoteValuesFetchWent()
+    public void TheStartReportsHowTheRemoteValuesFetchWentAndCASendsItBeforeQuittingAfterAWorldChange()
     {
         Play.Start(remoteConfig: "{}");
         Assert.Contains(Play.Log, l => l.StartsWith("Analytics event: RVAnalytics (action: OnAppStarted, label: Success, fetchTime: "));
 
         Play.Start();
         Assert.Contains("Analytics event: RVAnalytics (action: OnAppStarted, label: FailedOnFetch, lastFetchFailureReason: No remote config at '')", Play.Log);
+        DebugMethods.GoToWorld(1);
+        Play.Frames(2);
+        CA.CA.Instance.BeforeQuit();
+        Assert.Contains(Play.Log, l => l.StartsWith("MicroAnalytics: ") && l.Contains("RVAnalytics/OnAppStarted/FailedOnFetch"));
     }
 }
