@@ -1,28 +1,29 @@
+using System.Globalization;
 using SimpleJSON;
 
 /// <summary>
 /// The player's data that is kept across sessions. A value never assigned reads as 0, the None of
-/// its enum.
+/// its enum; a saved value is parsed when it is read, so a value that doesn't parse fails there.
 /// </summary>
 public class PlayerDataFacade : PlayerDataSerializable {
 
     const string ECONOMY_EXPERIMENT_VARIANT_KEY = "ECONOMY_EXPERIMENT_VARIANT_KEY";
     const string NOTIFICATION_EXPERIMENT_VARIANT_KEY = "NOTIFICATION_EXPERIMENT_VARIANT_KEY";
 
-    int economyExperimentVariant;
+    string economyExperimentVariant;
     public int EconomyExperimentVariant {
-        get => economyExperimentVariant;
+        get => int.Parse(economyExperimentVariant, CultureInfo.InvariantCulture);
         set {
-            economyExperimentVariant = value;
+            economyExperimentVariant = value.ToString(CultureInfo.InvariantCulture);
             OnDataChanged(ECONOMY_EXPERIMENT_VARIANT_KEY, economyExperimentVariant);
         }
     }
 
-    int notificationExperimentVariant;
+    string notificationExperimentVariant;
     public int NotificationExperimentVariant {
-        get => notificationExperimentVariant;
+        get => int.Parse(notificationExperimentVariant, CultureInfo.InvariantCulture);
         set {
-            notificationExperimentVariant = value;
+            notificationExperimentVariant = value.ToString(CultureInfo.InvariantCulture);
             OnDataChanged(NOTIFICATION_EXPERIMENT_VARIANT_KEY, notificationExperimentVariant);
         }
     }
@@ -31,8 +32,8 @@ public class PlayerDataFacade : PlayerDataSerializable {
     }
 
     protected override void InitWithDefaults() {
-        economyExperimentVariant = 0;
-        notificationExperimentVariant = 0;
+        economyExperimentVariant = "0";
+        notificationExperimentVariant = "0";
     }
 
     protected override void GetDataToCloud() {
@@ -41,7 +42,7 @@ public class PlayerDataFacade : PlayerDataSerializable {
     }
 
     protected override void ReadCloudData() {
-        economyExperimentVariant = Get<int>(ECONOMY_EXPERIMENT_VARIANT_KEY, economyExperimentVariant);
-        notificationExperimentVariant = Get<int>(NOTIFICATION_EXPERIMENT_VARIANT_KEY, notificationExperimentVariant);
+        economyExperimentVariant = Get<string>(ECONOMY_EXPERIMENT_VARIANT_KEY, economyExperimentVariant);
+        notificationExperimentVariant = Get<string>(NOTIFICATION_EXPERIMENT_VARIANT_KEY, notificationExperimentVariant);
     }
 }

@@ -5,7 +5,7 @@ using Xunit;
 public class PlayerDataTests
 {
     [Fact]
-    public void TheFirstRunAssignsVariantsAndTheNextRunReadsThemBack()
+    public void TheFirstRunAssignsVariantsTheNextRunReadsThemBackAndOneThatDoesNotParseIsAssignedAgain()
     {
         string dataDir = Play.Start();
         EconomyVariant economy = EconomyExperiments.Variant;
@@ -19,6 +19,16 @@ public class PlayerDataTests
         Assert.False(DeviceData.IsFirstGameRun);
         Assert.Equal(economy, EconomyExperiments.Variant);
         Assert.Equal(notifications, NotificationExperiment.Variant);
+
+        Application.Quit();
+        Play.NewRun(dataDir);
+        StoredData.PlayerData["CloudData"]["ECONOMY_EXPERIMENT_VARIANT_KEY"] = "abc";
+        Program.Start();
+        Play.Frames(2);
+
+        Assert.Single(Play.Log, l => l.Contains("Economy experiment variant variable parsing failed!"));
+        Assert.DoesNotContain(Play.Log, l => l.Contains("Exception"));
+        Assert.Equal(EconomyVariant.V1, EconomyExperiments.Variant);
     }
 
     [Fact]
