@@ -7,7 +7,7 @@ public class DummyNativeShare : MonoBehaviour, INativeShare
     {
         CommonMethods.Log("Dummy share!");
         byte[] bytes = sharePicture.EncodeToPNG();
-        var folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
+        var folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments, System.Environment.SpecialFolderOption.Create);
         // Fixed file name, so each call overwrites the previous image.
         File.WriteAllBytes(folderPath + "/April_SavedScreen.png", bytes);
         CommonMethods.Log("Dummy share message: " + shareMessage);

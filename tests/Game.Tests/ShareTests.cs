@@ -6,11 +6,11 @@ using Xunit;
 public class ShareTests
 {
     [Fact]
-    public void ThisMachineSavesThePictureAndAndroidOpensTheTargetsShareSheet()
+    public void ThisMachineSavesThePictureInADocumentsFolderItMakesAndAndroidOpensTheTargetsShareSheet()
     {
         Play.Start();
         string home = Environment.GetEnvironmentVariable("HOME");
-        string documents = Directory.CreateDirectory(Path.Combine(Application.persistentDataPath, "home", "Documents")).FullName;
+        string documents = Path.Combine(Directory.CreateDirectory(Path.Combine(Application.persistentDataPath, "home")).FullName, "Documents");
         Environment.SetEnvironmentVariable("HOME", Path.GetDirectoryName(documents));
         int ended = 0;
         try
