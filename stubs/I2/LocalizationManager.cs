@@ -1,6 +1,7 @@
 // Stand-in for I2 Localization: the languages, their codes and the texts of each term come from
 // the data file Resources/I2Languages.json. Changing the language localizes the scene: each
-// object's OnLocalize runs, as I2's Localize components call it.
+// object's OnLocalize runs, as I2's Localize components call it. The chosen language is kept in
+// PlayerPrefs, as I2 keeps it for the next start.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,17 +31,17 @@ namespace I2.Loc
 
     public static class LocalizationManager
     {
-        private static string currentLanguageCode;
+        private const string LANGUAGE_KEY = "I2 Language";
 
         private static LanguageSourceAsset Source => Resources.Load<LanguageSourceAsset>("I2Languages");
 
-        /// <summary>The first language of the data until another is set.</summary>
+        /// <summary>The first language of the data until another is set; the chosen one is kept in PlayerPrefs for the next start.</summary>
         public static string CurrentLanguageCode
         {
-            get => currentLanguageCode ?? Source.languages[0].code;
+            get => PlayerPrefs.GetString(LANGUAGE_KEY, Source.languages[0].code);
             set
             {
-                currentLanguageCode = value;
+                PlayerPrefs.SetString(LANGUAGE_KEY, value);
                 foreach (GameObject go in EngineHost.Objects.ToList())
                 {
                     go.SendMessage("OnLocalize");

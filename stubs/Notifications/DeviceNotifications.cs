@@ -21,7 +21,7 @@ namespace Notifications
         public static void Schedule(string title, string message, DateTime fireTime)
         {
             scheduled.Add(new ScheduledNotification { Title = title, Message = message, FireTime = fireTime });
-            Console.WriteLine("Notification scheduled for " + fireTime.ToString("u") + ": " + title + " | " + message);
+            Console.WriteLine("Notification scheduled for " + fireTime.ToUniversalTime().ToString("u") + ": " + title + " | " + message);
         }
 
         public static void CancelAll()

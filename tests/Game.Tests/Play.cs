@@ -26,7 +26,6 @@ internal static class Play
     public static string NewRun(string dataDir = null, string remoteConfig = null)
     {
         EngineHost.Reset();
-        I2.Loc.LocalizationManager.CurrentLanguageCode = null;
         foreach (Type type in new[] { typeof(DeviceData), typeof(StoredData) })
         {
             foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => !f.IsLiteral))
