@@ -39,6 +39,11 @@ public class ComebackPopUpItem : MonoBehaviour {
         // the earned income plus this bonus.
         doubleUpBonus = income;
         this.incomeText = incomeText;
+        // A new offer shows the choice again in place of an earlier result.
+        doubleUpButton.gameObject.SetActive(true);
+        noThanksButton.gameObject.SetActive(true);
+        resultButton.gameObject.SetActive(false);
+        ignoreButton.interactable = true;
         // The cash icon template is appended right after the income text inside the bold tag, so
         // it renders as part of the amount.
         messageText.text = $"YOU WERE AWAY FOR {timeText} AND EARNED\n <b>{incomeText}{CommonSettings.CashIconTemplate}</b> \nWHILE YOU WERE GONE!";
@@ -114,8 +119,8 @@ public class ComebackPopUpItem : MonoBehaviour {
         titleText.text = "CONGRATULATIONS!";
         messageText.text = $"YOU HAVE EARN\n <size=72>{incomeText} </size><size=62><sprite=0></size>,\nCLAIM YOUR REWARD!";
         resultButtonText.text = "CLAIM";
-        // A listener is added each time the result is shown and none are removed, so repeated
-        // results on the same button stack handlers.
+        // The earlier result's handler is removed, so one click runs only this result's path.
+        resultButton.GetComponentInChildren<UnityEngine.UI.Button>().onClick.RemoveAllListeners();
         resultButton.GetComponentInChildren<UnityEngine.UI.Button>().onClick.AddListener(() => OnClaimButtonClicked());
     }
 
@@ -125,6 +130,7 @@ public class ComebackPopUpItem : MonoBehaviour {
         resultButtonText.text = "OK";
         // The OK button goes through the ignore path, which logs the offer as skipped rather than
         // collected.
+        resultButton.GetComponentInChildren<UnityEngine.UI.Button>().onClick.RemoveAllListeners();
         resultButton.GetComponentInChildren<UnityEngine.UI.Button>().onClick.AddListener(() => OnIgnoreButtonClicked());
     }
 

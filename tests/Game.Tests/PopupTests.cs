@@ -69,6 +69,25 @@ public class PopupTests
         Assert.Contains("Analytics event: Comeback (action: Collected)", Play.Log);
         Assert.False(comeback.gameObject.activeSelf);
         Assert.False(PopupManager.Instance.IsAnyPopUpActive);
+
+        // Shown again: the choice is offered anew, and the earlier claim's handler is gone.
+        comeback.gameObject.SetActive(true);
+        comeback.Refresh("1.00", "1H 0M", 1, DBs.UIVisuals.UIVisualInfos[0]);
+        Assert.True(Active("ComebackPopUp/doubleUpButton"));
+        Assert.False(Active("ComebackPopUp/resultButton"));
+        cash = IdleCoreManager.Instance.UIReader.GetCurrentCash().Value;
+        Environment.SetEnvironmentVariable("GAME_ADS", "not-watched");
+        try
+        {
+            comeback.OnDoubleUpButtonClicked();
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("GAME_ADS", null);
+        }
+        Play.Get<Button>("ComebackPopUp/resultButton").OnPointerClick(null);
+        Assert.Equal(cash, IdleCoreManager.Instance.UIReader.GetCurrentCash().Value);
+        Assert.Single(Play.Log, l => l == "Analytics event: Comeback (action: Collected)");
     }
 
     [Fact]
