@@ -61,7 +61,7 @@ public class ShopPremiumVisualItem : MonoBehaviour
 
     public void Init(ShopVisualInfo info, Material material)
     {
-        this.material = material;
+        this.material = new Material(material);
 
         iconImage.sprite = info.Icon;
         nameText.text = info.Name;
@@ -117,8 +117,8 @@ public class ShopPremiumVisualItem : MonoBehaviour
         buyCostText.text = string.Format("{0} <size=55>{1}</size>",
             cost.ToString(),DBs.CommonSettings.PremiumCashIconTemplate);
 
-        // Per-row material copy so colour changes stay local to this button.
-        buyButtonNormalStateBG.material = new Material(material);
+        // The row's own material copy, made once in Init, so colour changes stay local to this button.
+        buyButtonNormalStateBG.material = material;
         buyButtonNormalStateBG.material.SetColor("_R", info.UpgradeButtonNormalMainBG);
         buyButtonNormalStateBG.material.SetColor("_B", info.UpgradeButtonNormalSecondBG);
         buyButtonText.color = info.TextsColor;
