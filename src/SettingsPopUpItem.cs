@@ -89,6 +89,7 @@ public class SettingsPopUpItem : MonoBehaviour
         musicButtonController.Init(info);
         soundsButtonController.Init(info);
 
+        exitButtonNormalBG.material = new Material(exitButtonNormalBG.material);
         exitButtonNormalBG.material.SetColor("_R", info.SettingsExitButtonNormalMainBG);
         exitButtonNormalBG.material.SetColor("_B", info.SettingsExitButtonNormalSecondBG);
 
