@@ -5,7 +5,7 @@ using Sirenix.OdinInspector;
 /// <summary>
 /// Planes and upgrades are looked up by index, so ids must match child order under the holders.
 /// </summary>
-public class ScreenElementsControllerGA : Singleton<ScreenElementsController>
+public class ScreenElementsControllerGA : Singleton<ScreenElementsControllerGA>
 {
 	[SerializeField, Required]
 	private Transform planesHolder;

@@ -247,7 +247,7 @@ namespace JalvoVio.Internal.RC
                 // once one has succeeded; it only guards this device.
                 if (!PlayerPrefs.HasKey(ACHIEVEMENTS_UNLOCK_PREFIX + achievementId))
                 {
-                    AN_Games.GetAchievementsClient().RevealImmediate(achievementId,
+                    AN_Games.GetAchievementsClient().UnlockImmediate(achievementId,
                         (SA_Result result) => {
                             if (result.IsSucceeded)
                             {

@@ -125,16 +125,15 @@ namespace JalvoVio.Internal.RC
                 areGooglePlayServicesAvailable = true;
             }
 
-            // Runs only when availability was known synchronously; after the asynchronous path,
-            // sign-in waits for a later resume.
-            if (areGooglePlayServicesAvailable.HasValue && areGooglePlayServicesAvailable.Value)
-            {
-                TrySilentSignInOnInteractive();
-            }
-
             while (!areGooglePlayServicesAvailable.HasValue)
             {
                 yield return null;
+            }
+
+            // Runs once availability is known, whether at once or after the asynchronous path.
+            if (areGooglePlayServicesAvailable.HasValue && areGooglePlayServicesAvailable.Value)
+            {
+                TrySilentSignInOnInteractive();
             }
         }
 
@@ -239,8 +238,8 @@ namespace JalvoVio.Internal.RC
                                 // stored content is the data encoded NUMBER_OF_ENCODING_ITERATIONS
                                 // minus one times.
                                 snapshotContentData = SA_Extensions_String.BytesFromBase64String(encodedData);
-                                // When cloud saving is disabled, no write happens and
-                                // SavingFinished is never called.
+                                // When cloud saving is disabled, no write happens and the
+                                // save is reported as not done.
                                 if (DebugConsoleLogic.IsCloudSaveEnabled)
                                 {
                                     "Writing data: started!".Log();
@@ -266,6 +265,10 @@ namespace JalvoVio.Internal.RC
                                             $"Writing data: commit and close snapshots failed! Error message: {(commitResult.HasError ? commitResult.Error.FullMessage : "Empty message!")}".Log();
                                         }
                                     });
+                                }
+                                else
+                                {
+                                    cloudAdapterCallbacksProvider.SavingFinished(false);
                                 }
                             }
                             else
