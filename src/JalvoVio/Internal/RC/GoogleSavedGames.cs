@@ -185,7 +185,7 @@ namespace JalvoVio.Internal.RC
             {
                 // Recorded before the request so a failing sign-in still counts toward the
                 // interval.
-                lastSignInAttemptDate = CrimsonDate.UtcNow;
+                lastSignInAttemptDate = DateTime.UtcNow;
                 client.SignIn(delegate (AN_GoogleSignInResult result) {
                     $"Google Play Services interactive sign in status code: {result.StatusCode}".Log();
                     if (result.IsSucceeded)
@@ -203,7 +203,7 @@ namespace JalvoVio.Internal.RC
         private bool EnoughTimeElapsedFromLastSignInAttempt()
         {
             // Strictly greater than 60 seconds; exactly 60 is not enough.
-            return (CrimsonDate.UtcNow - lastSignInAttemptDate).TotalSeconds > SIGN_IN_INTERVAL_IN_SECONDS;
+            return (DateTime.UtcNow - lastSignInAttemptDate).TotalSeconds > SIGN_IN_INTERVAL_IN_SECONDS;
         }
 
         private void TrySaveSnapshot(string dataString)
