@@ -116,10 +116,9 @@ public class NotificationAssetsDownloader : MonoBehaviour {
 	void OnJsonDownloaded() {
 		jsonRequest.OnRequestFinished -= OnJsonDownloaded;
 		var errorMessage = jsonRequest.p_errorMessage;
-		var err = jsonRequest.p_error == HttpRequest.RequestError.NONE;
+		var succeeded = jsonRequest.p_error == HttpRequest.RequestError.NONE;
 
-		// Despite its name, err is true when the request succeeded.
-		if (err) {
+		if (succeeded) {
 			// Only a successful json download ends the pending state; picture failures leave it as
 			// done.
 			DeviceData.NotifLastDownloadedFolder = folderName;
@@ -145,8 +144,8 @@ public class NotificationAssetsDownloader : MonoBehaviour {
     private void ParseResponseAndSaveFile(HttpRequest requestObject, string diskPath)
     {
         var errorMessage = requestObject.p_errorMessage;
-	    var err = requestObject.p_error == HttpRequest.RequestError.NONE;
-	    if (err)
+	    var succeeded = requestObject.p_error == HttpRequest.RequestError.NONE;
+	    if (succeeded)
 	    {
 		    // Overwrites any file already at this path.
 		    File.WriteAllBytes(diskPath, requestObject.p_fileData);
