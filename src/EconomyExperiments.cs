@@ -13,8 +13,7 @@ public class EconomyExperiments : Singleton<EconomyExperiments>
         // playerData has to be set before LoadVariant, which reads from it and writes to it.
         playerData = StoredData.CloudData;
 
-        var loadedVariant = LoadVariant();
-        Instance.variant = loadedVariant;
+        Instance.variant = LoadVariant();
     }
 
     /// <summary>

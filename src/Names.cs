@@ -17,8 +17,7 @@ public class Names{
         public static string GetWorldDBSuffix(int worldID)
         {
             // Example: world 3 gives "_World3".
-            string suffix = "_World" + worldID.ToString();
-            return suffix;
+            return "_World" + worldID.ToString();
         }
 
         public static string GetEconomyExperimentVariantDBSuffix(int economyVariant = 1, bool dbInit = false)
@@ -27,8 +26,7 @@ public class Names{
             // the same digits; during init it is used as is. Example: 2 gives "_v2".
             if (dbInit == false)
             {
-                string suffix = "_v" + ((int)(EconomyVariant)economyVariant).ToString();
-                return suffix;
+                return "_v" + ((int)(EconomyVariant)economyVariant).ToString();
             }
             else
                 return "_v" + economyVariant.ToString();

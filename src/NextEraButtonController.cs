@@ -28,7 +28,7 @@ public class NextEraButtonController : MonoBehaviour
 
         // The price shown is the current world's unlock cost for the next one, read once here; it
         // is not refreshed if the world changes later.
-        Cash cost = (Cash)CommonWorldSettings.WorldSettings[CachedPlayerData.WorldID].NextWorldUnlockCost;
+        Cash cost = CommonWorldSettings.WorldSettings[CachedPlayerData.WorldID].NextWorldUnlockCost;
         // ValueAsString is called twice, once for the number and once for its suffix, and the two
         // are joined with a space.
         priceText.text = $"{cost.ValueAsString().value} {cost.ValueAsString().suffix}";
@@ -40,7 +40,7 @@ public class NextEraButtonController : MonoBehaviour
     #region Enable/Disbale
     private bool ShouldBeButtonActive()
     {
-        Cash nextEraCost = (Cash)CommonWorldSettings.WorldSettings[CachedPlayerData.WorldID].NextWorldUnlockCost;
+        Cash nextEraCost = CommonWorldSettings.WorldSettings[CachedPlayerData.WorldID].NextWorldUnlockCost;
         Cash currentAmmount = Singleton<IdleCoreManager>.Instance.UIReader.GetCurrentCash();
 
         // True when the cash on hand covers the cost, which enables the button.

@@ -16,8 +16,7 @@ public class NotificationExperiment : Singleton<NotificationExperiment>
     {
         playerData = StoredData.CloudData;
 
-        var loadedVariant = LoadVariant();
-        Instance.variant = loadedVariant;
+        Instance.variant = LoadVariant();
     }
 
     /// <summary>
